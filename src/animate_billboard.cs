@@ -1,0 +1,54 @@
+using System;
+using Boo.Lang;
+using UnityEngine;
+
+[System.Serializable]
+public class animate_billboard : MonoBehaviour
+{
+    public Boolean loops;
+    public Texture[] animationFrames;
+    public int FPS;
+
+    public virtual void Start()
+    {
+        StartCoroutine("Animate");
+    }
+
+    public virtual void Update()
+    {
+    }
+
+    /// <summary>
+    /// Shows each frame for 1/FPS seconds; an FPS of 0 makes the wait infinite and the animation
+    /// stalls on the first frame.
+    /// </summary>
+    public virtual System.Collections.IEnumerator Animate()
+    {
+        bool temp = true;
+        int counter = 0;
+        if (loops == temp)
+        {
+            // Re-checks loops each cycle, so clearing it stops after the current pass.
+            while (loops == temp)
+            {
+                counter = 0;
+                while (counter < animationFrames.Length)
+                {
+                    this.renderer.material.SetTexture("_MainTex", animationFrames[counter]);
+                    yield return new WaitForSeconds(1 / (FPS * (float)(1)));
+                    counter++;
+                }
+            }
+        }
+        else
+        {
+            counter = 0;
+            while (counter < animationFrames.Length)
+            {
+                this.renderer.material.SetTexture("_MainTex", animationFrames[counter]);
+                yield return new WaitForSeconds(1 / (FPS * (float)(1)));
+                counter++;
+            }
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Modal pop-up that pauses play while it is open and runs an optional effect when it is closed.
+/// </summary>
+[Serializable]
+public class dialogBoxType
+{
+	public Texture2D dialogBoxTexture;
+
+	public Texture2D dialogBoxScrollTexture;
+
+	public GameObject dialogBoxGameObject;
+
+	public Material buttonMaterial;
+
+	public enum_dialogBoxEffects specialEffects;
+
+	public GameObject theUIManager;
+
+	public string UITag;
+
+	public virtual void Display()
+	{
+		((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = true;
+		// Near-zero timeScale freezes gameplay without setting it to exactly zero; Clear restores
+		// it to 1.
+		Time.timeScale = (float)0.001f;
+		GameObject scrollGameObject;
+		scrollGameObject = null;
+		scrollGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		// The scroll sits at z -8.8, behind the box at -9, and is parented to it so destroying the
+		// box removes both.
+		scrollGameObject.transform.position = new Vector3((float)0f, (float)0f, -8.8f);
+		scrollGameObject.transform.rotation = Quaternion.Euler((float)0f, (float)0f, (float)180f);
+		scrollGameObject.transform.localScale = new Vector3((float)40f, (float)40f, (float)0.2f);
+		scrollGameObject.renderer.material = buttonMaterial;
+		scrollGameObject.renderer.material.SetTexture("_MainTex", (Texture)dialogBoxScrollTexture);
+		scrollGameObject.layer = 8;
+		scrollGameObject.tag = UITag;
+		dialogBoxGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		dialogBoxGameObject.transform.position = new Vector3((float)0f, (float)0f, (float)(-9));
+		dialogBoxGameObject.transform.rotation = Quaternion.Euler((float)0f, (float)0f, (float)180f);
+		dialogBoxGameObject.transform.localScale = new Vector3((float)40f, (float)40f, (float)0.2f);
+		dialogBoxGameObject.renderer.material = buttonMaterial;
+		dialogBoxGameObject.renderer.material.SetTexture("_MainTex", (Texture)dialogBoxTexture);
+		dialogBoxGameObject.layer = 8;
+		dialogBoxGameObject.tag = UITag;
+		scrollGameObject.transform.parent = dialogBoxGameObject.transform;
+	}
+
+	public virtual void Clear()
+	{
+		bool trueValue = true;
+		enum_dialogBoxEffects effect = specialEffects;
+		// Effects run before the dialog checks whether it was ever shown, so restartLevel and
+		// calibrate fire even when no box exists.
+		if (effect == enum_dialogBoxEffects.none)
+		{
+		}
+		else if (effect == enum_dialogBoxEffects.restartLevel)
+		{
+			// Reloading the current scene queues the load; the unpause and destroy steps below
+			// still run in this call.
+			Application.LoadLevel(Application.loadedLevelName);
+		}
+		else if (effect == enum_dialogBoxEffects.calibrate)
+		{
+			((uimanager)theUIManager.GetComponent(typeof(uimanager))).SetPhoneOrientation();
+		}
+		// Unpausing and destroying only happen when a box exists, so a second Clear leaves
+		// timeScale and uiIsOpen untouched.
+		if (dialogBoxGameObject != null)
+		{
+			((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = false;
+			Time.timeScale = (float)1;
+			if ((bool)GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused == trueValue)
+			{
+				((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused = false;
+			}
+			UnityEngine.Object.Destroy(dialogBoxGameObject, 0.0001f);
+		}
+	}
+
+}

@@ -1,0 +1,12 @@
+using System;
+using Boo.Lang;
+
+/// <summary>
+/// Scene names used when switching levels.
+/// </summary>
+[System.Serializable]
+public class levelSwitchType
+{
+    public String titleLevelToLoad;
+    public String overworldLevelToLoad;
+}
