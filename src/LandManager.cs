@@ -171,10 +171,10 @@ public class LandManager : MonoBehaviour {
 			if(currentItem.owned == true){
 				int i = 0;
 				 
-				// Every land item whose itemTitle equals the inventory name is spawned, so
+				// Every land item whose itemName equals the inventory name is spawned, so
 				// duplicate titles produce duplicate objects.
 				for(i=0; i<allLandItems.Length; i++){
-					if(allLandItems[i].itemTitle == currentItem.itemName){
+					if(allLandItems[i].itemName == currentItem.itemName){
 						//Instantiate
 						GameObject thisNewItem = (GameObject)Instantiate(allLandItems[i].itemWorldGraphic, allLandItems[i].itemGraphicLocation[theCurrentWorld], Quaternion.Euler(90, 0, 180));
 						

@@ -80,7 +80,7 @@ public class LevelManager : MonoBehaviour
 
         // Only level mode gets a countdown and hints; other modes never start timer_countdown, so
         // LevelComplete is not reached from here.
-        if (((playerstats)thePlayerStatsObject.GetComponent(typeof(playerstats))).gameMode == gameModes.levels)
+        if (((playerstats)thePlayerStatsObject.GetComponent(typeof(playerstats))).gameMode == gameModes.normal)
         {
             SetupTime();
             CheckForMessages();

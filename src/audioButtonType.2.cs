@@ -2,15 +2,12 @@ using System;
 using Boo.Lang;
 using UnityEngine;
 
-[System.Serializable]
 public partial class audioButtonType
 {
-    public enum_audioButtonTypes buttonType;
     public GameObject uiMusicButtonOn;
     public GameObject uiMusicButtonOff;
     public GameObject uiAudioButtonOn;
     public GameObject uiAudioButtonOff;
-    public GameObject theUIManager;
     public String[] musicArray;
     public String[] audioArray;
     public Vector3[] populateArray;

@@ -6,7 +6,7 @@ using UnityEngine;
 /// a textured cube on layer 8.
 /// </summary>
 [Serializable]
-public class audioButtonType
+public partial class audioButtonType
 {
 	public GameObject playerStatsObject;
 

@@ -2,7 +2,6 @@ using System;
 using Boo.Lang;
 using UnityEngine;
 
-[System.Serializable]
 public partial class dialogBoxType
 {
     public typesOfItems itemType;
@@ -10,8 +9,6 @@ public partial class dialogBoxType
     public GameObject buttonObject;
     public GameObject yesGameObject;
     public GameObject noGameObject;
-    public GameObject theUIManager;
-    public GameObject dialogBoxGameObject;
     public Vector3 onPosition;
     public Vector3 offPosition;
     public Vector3 parentPosition;

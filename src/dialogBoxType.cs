@@ -5,7 +5,7 @@ using UnityEngine;
 /// Modal pop-up that pauses play while it is open and runs an optional effect when it is closed.
 /// </summary>
 [Serializable]
-public class dialogBoxType
+public partial class dialogBoxType
 {
 	public Texture2D dialogBoxTexture;
 

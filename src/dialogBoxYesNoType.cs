@@ -5,27 +5,11 @@ using UnityEngine;
 /// Pop-up with yes and no buttons, optional score readout, and a yes action chosen by yesEffect.
 /// </summary>
 [Serializable]
-public class dialogBoxYesNoType
+public partial class dialogBoxYesNoType
 {
-	public Texture2D dialogBoxTexture;
-
-	public Texture2D dialogBoxScrollTexture;
-
-	public GameObject dialogBoxGameObject;
-
-	public Material buttonMaterial;
-
-	public GameObject theUIManager;
-
-	public string UITag;
-
 	public Texture2D yesTexture;
 
 	public Texture2D noTexture;
-
-	public GameObject yesGameObject;
-
-	public GameObject noGameObject;
 
 	public bool display_optionalScores;
 
@@ -39,7 +23,7 @@ public class dialogBoxYesNoType
 
 	public enum_DialogYesNoEffects yesEffect;
 
-	public virtual void Display()
+	public override void Display()
 	{
 		bool trueValue = true;
 		((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).uiIsOpen = true;
@@ -213,7 +197,7 @@ public class dialogBoxYesNoType
 	/// Closes the dialog and resumes play. Nothing happens if it was never displayed or is already
 	/// cleared.
 	/// </summary>
-	public virtual void Clear()
+	public override void Clear()
 	{
 		bool trueValue = true;
 		if (dialogBoxGameObject != null)

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Serializable so the button's textures, location and kind can be set in the inspector.
 /// </summary>
 [Serializable]
-public class menuButtonType
+public partial class menuButtonType
 {
 	public Texture2D menuButtonTexture;
 

@@ -2,7 +2,6 @@ using System;
 using Boo.Lang;
 using UnityEngine;
 
-[System.Serializable]
 public partial class numberDisplayType
 {
     public GameObject textHundreds;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// Serializable so the inspector can choose whether this shows time or score.
 /// </summary>
 [Serializable]
-public class numberDisplayType
+public partial class numberDisplayType
 {
 	public GameObject theNumberObject;
 

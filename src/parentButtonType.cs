@@ -10,7 +10,7 @@ using UnityEngine;
 /// saves progress and returns to the map.
 /// </summary>
 [Serializable]
-public class parentButtonType
+public partial class parentButtonType
 {
     public GameObject parentButtonGameObject;
     public Texture2D parentButtonTexture;

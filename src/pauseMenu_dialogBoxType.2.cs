@@ -5,8 +5,7 @@ using UnityEngine;
 /// <summary>
 /// Pause dialog with resume, quit and calibrate objects and its own two audio buttons.
 /// </summary>
-[System.Serializable]
-public class pauseMenu_dialogBoxType : dialogBoxType
+public partial class pauseMenu_dialogBoxType : dialogBoxType
 {
     public GameObject resumeGameObject;
     public GameObject quitGameObject;

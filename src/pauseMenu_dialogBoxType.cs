@@ -6,14 +6,8 @@ using UnityEngine;
 /// textures, material and UI manager reference are expected to be assigned there.
 /// </summary>
 [Serializable]
-public class pauseMenu_dialogBoxType
+public partial class pauseMenu_dialogBoxType
 {
-	public Texture2D dialogBoxTexture;
-
-	public Texture2D dialogBoxScrollTexture;
-
-	public GameObject dialogBoxGameObject;
-
 	public GameObject text_text_gameObject;
 
 	public GameObject text_resume_gameobject;
@@ -28,17 +22,11 @@ public class pauseMenu_dialogBoxType
 
 	public Texture2D text_quit;
 
-	public Material buttonMaterial;
-
-	public enum_dialogBoxEffects specialEffects;
-
-	public GameObject theUIManager;
-
 	public pauseMenu_dialogBoxType()
 	{
 	}
 
-	public virtual void Display()
+	public override void Display()
 	{
 		((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = true;
 		// Time is slowed to near zero, not zero, so anything scaled by delta time keeps moving
@@ -105,7 +93,7 @@ public class pauseMenu_dialogBoxType
 		text_text_gameObject.transform.parent = dialogBoxGameObject.transform;
 	}
 
-	public virtual void Clear()
+	public override void Clear()
 	{
 		((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = false;
 		// Time scale goes back to normal before the effect switch, so every branch, including

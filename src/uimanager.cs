@@ -67,8 +67,8 @@ public class uimanager : MonoBehaviour
             counter = 0;
             while (counter < allMenuButtons.Length)
             {
-                allMenuButtons[counter].Display();
                 allMenuButtons[counter].theUIManager = gameObject;
+                allMenuButtons[counter].Display();
                 counter++;
             }
         }
@@ -539,6 +539,35 @@ public class uimanager : MonoBehaviour
             result = 20;
         }
         return result;
+    }
+
+    //Build a number out of numeral quads, one per digit, left to right
+    public virtual GameObject CreateNumeralObject(int theNumber, Vector3 theLocation, String theTag)
+    {
+        GameObject theNumeralObject = new GameObject();
+        theNumeralObject.transform.name = "numeral_container";
+        theNumeralObject.transform.position = theLocation;
+        theNumeralObject.tag = theTag;
+        String theDigits = theNumber.ToString();
+        int counter = 0;
+        while (counter < theDigits.Length)
+        {
+            // A minus sign has no numeral texture: it gets no quad but keeps its place.
+            if (Char.IsDigit(theDigits[counter]))
+            {
+                GameObject theDigitObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
+                theDigitObject.transform.position = theLocation + new Vector3(counter * 1.2f, 0f, 0f);
+                theDigitObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
+                theDigitObject.transform.localScale = new Vector3(1.2f, 1.2f, 0.2f);
+                theDigitObject.renderer.material = allNumeralMaterial;
+                theDigitObject.renderer.material.SetTexture("_MainTex", allNumeralTextures[theDigits[counter] - '0']);
+                theDigitObject.layer = 8;
+                theDigitObject.tag = theTag;
+                theDigitObject.transform.parent = theNumeralObject.transform;
+            }
+            counter++;
+        }
+        return theNumeralObject;
     }
 
     public virtual System.Collections.IEnumerator ShakeScreen()

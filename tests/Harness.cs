@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Linq;
+using Example;
+using UnityEngine;
+using Xunit;
+
+// The engine stand-in keeps one scene: tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    // Runs the example's scenes on the stand-in, prefs in memory, with what it prints kept in Lines.
+    public abstract class Harness
+    {
+        protected readonly Game game;
+        protected readonly List<string> Lines = new List<string>();
+
+        protected Harness()
+        {
+            game = new Game(null);
+            Host.Print = Lines.Add;
+            Host.Seed(7);
+        }
+
+        protected void Load(string scene, float seconds = 0.1f)
+        {
+            Host.LoadFirstScene(scene);
+            game.Wait(seconds);
+        }
+
+        protected static T Manager<T>(string tag) where T : Component => GameObject.FindGameObjectWithTag(tag).GetComponent<T>();
+
+        protected static uimanager UI => Manager<uimanager>("UIMANAGER");
+
+        protected static playerstats Stats => Manager<playerstats>("OBJ_PLAYERSTATS");
+
+        protected static GameObject[] Tagged(string tag) => GameObject.FindGameObjectsWithTag(tag);
+
+        // The textures of the numeral quads under a tag, left to right.
+        protected static string Numerals(string tag) => string.Concat(Tagged(tag).Where(o => o.transform.parent != null)
+            .OrderBy(o => o.transform.position.x).Select(o => o.renderer.sharedMaterial.mainTexture.name));
+
+        protected static string Texture(GameObject o) => o.renderer.sharedMaterial.mainTexture?.name;
+
+        protected static IEnumerable<GameObject> WithTexture(string name) =>
+            Host.SceneRoots().SelectMany(All).Where(o => o.renderer != null && o.renderer.sharedMaterial?.mainTexture?.name == name);
+
+        static IEnumerable<GameObject> All(GameObject root) =>
+            new[] { root }.Concat(Enumerable.Range(0, root.transform.childCount).SelectMany(i => All(root.transform.GetChild(i).gameObject)));
+    }
+}
