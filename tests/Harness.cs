@@ -45,6 +45,8 @@ namespace Tests
         protected static IEnumerable<GameObject> WithTexture(string name) =>
             Host.SceneRoots().SelectMany(All).Where(o => o.renderer != null && o.renderer.sharedMaterial?.mainTexture?.name == name);
 
+        protected static GameObject Named(string name) => Host.SceneRoots().SelectMany(All).First(o => o.name == name);
+
         static IEnumerable<GameObject> All(GameObject root) =>
             new[] { root }.Concat(Enumerable.Range(0, root.transform.childCount).SelectMany(i => All(root.transform.GetChild(i).gameObject)));
     }
