@@ -23,7 +23,7 @@ namespace Example
         static GameObject[] PiecePrefabs()
         {
             var dirt = new[] { Prefab("Dirt", null, PrimitiveType.Quad, new Vector3(1.5f, 1.5f, 1), "dirt_ash"), Prefab("Dirt", null, PrimitiveType.Quad, new Vector3(1.5f, 1.5f, 1), "dirt_mud") };
-            GameObject explosion = Prefab("Explosion", "EFFECT_EXPLOSION", PrimitiveType.Cube, new Vector3(8, 8, 16), "explosion");
+            GameObject explosion = Prefab("Explosion", "EFFECT_EXPLOSION", PrimitiveType.Cube, new Vector3(8, 16, 8), "explosion");
             GameObject mini = Prefab("MiniExplosion", null, PrimitiveType.Cube, new Vector3(2, 2, 2), "explosion_mini");
             var prefabs = new GameObject[Pieces.Length];
             for (int i = 0; i < Pieces.Length; i++)

@@ -98,7 +98,7 @@ public class goal_movement : MonoBehaviour {
 	public virtual void  SwapPanForward (){
 		
 		// ultimately determines if we should keep looking for a pan that is available, else leave the loop
-        for (var swapPanNumber = 0;swapPanNumber < (availablePans.Length-1); swapPanNumber++)
+        for (var swapPanNumber = 0;swapPanNumber < availablePans.Length; swapPanNumber++)
         {
             currentPan++;
             if (currentPan > (availablePans.Length-1))
