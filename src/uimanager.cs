@@ -403,7 +403,7 @@ public class uimanager : MonoBehaviour
                         else if (theHit.transform.gameObject == survivalGameOver.yesGameObject)
                         {
                             survivalGameOver.Clear();
-                            Application.LoadLevel("level_survival");
+                            Application.LoadLevel("Level_Survival");
                         }
                     }
                     else if (theHit.transform.gameObject.tag == "UI_PAUSE_RESUME")

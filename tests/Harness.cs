@@ -40,6 +40,9 @@ namespace Tests
         protected static string Numerals(string tag) => string.Concat(Tagged(tag).Where(o => o.transform.parent != null)
             .OrderBy(o => o.transform.position.x).Select(o => o.renderer.sharedMaterial.mainTexture.name));
 
+        protected static string Numerals(GameObject container) => string.Concat(Enumerable.Range(0, container.transform.childCount)
+            .Select(i => container.transform.GetChild(i).gameObject).Select(o => o.renderer.sharedMaterial.mainTexture.name));
+
         protected static string Texture(GameObject o) => o.renderer.sharedMaterial.mainTexture?.name;
 
         protected static IEnumerable<GameObject> WithTexture(string name) =>

@@ -1,0 +1,103 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Tests
+{
+    // Jobs J23-J24: survival, started from the start menu's Survival button.
+    public class SurvivalTests : Harness
+    {
+        static LevelManager Level_ => Manager<LevelManager>("GAMEMANAGER");
+        static script_survivalSpawner Spawner => Named("SurvivalSpawner(Clone)").GetComponent<script_survivalSpawner>();
+
+        // The survival run, its opening demo message closed with a tap on no.
+        void Survival()
+        {
+            Load("startMenu");
+            game.Tap(13, 4);
+            game.Wait(0.06f);
+            Assert.True(UI.uiIsOpen && UI.demoMessage.Count(d => d.dialogBoxGameObject != null) == 1);
+            game.Tap(-11.5f, -5);
+            game.Wait(0.02f);
+            Assert.False(UI.uiIsOpen);
+        }
+
+        [Fact]
+        public void SurvivalRunsWithoutATimerAndSpeedsUpEveryTenSeconds()
+        {
+            Survival();
+            float gem = Spawner.allSpawnItems[0].likelihood;
+            game.Wait(9);
+            Assert.Empty(Tagged("UI_TIME"));
+            Assert.Equal(120, Level_.timeRemaining);
+            Assert.Equal(2f, Spawner.spawnRate);
+            Assert.True(Spawner.allSpawnItems[0].likelihood > gem);
+            Assert.Equal(1, Spawner.allSpawnItems[12].likelihood);
+            game.Wait(4);
+            Assert.Equal(1.9f, Spawner.spawnRate, 4);
+            Assert.Equal(1.1f, Level_.pieceSpeedMultiplier, 4);
+            Assert.Equal(3, Spawner.allSpawnItems[Spawner.indexNumberOfSkull].likelihood);
+            Assert.Equal("piece_skull", Spawner.allSpawnItems[Spawner.indexNumberOfSkull].gamePiece.name);
+        }
+
+        [Theory]
+        [InlineData(0.4f, 9f, 0.4f, 9f)]
+        [InlineData(0.45f, 8.95f, 0.35f, 9.05f)]
+        public void SpawnRateAndPieceSpeedStopAtTheirLimits(float rate, float speed, float rateAfter, float speedAfter)
+        {
+            Survival();
+            Spawner.spawnRate = rate;
+            Level_.pieceSpeedMultiplier = speed;
+            Spawner.startTime = Time.time - 10;
+            Spawner.Spawn();
+            Assert.Equal((rateAfter, speedAfter), (Spawner.spawnRate, Level_.pieceSpeedMultiplier));
+        }
+
+        [Fact]
+        public void SpeedEffectsAddAndTakeAwayInSurvival()
+        {
+            Survival();
+            Level_.StartCoroutine(Level_.Effect_SpeedUp());
+            Assert.Equal((3f, 4f), (Level_.pieceSpeedMultiplier, Level_.washRateMultiplier));
+            game.Wait(15.1f);
+            Assert.Equal(1.1f, Level_.pieceSpeedMultiplier, 4); // with the spawner's step at ten seconds
+            Assert.Equal(2f, Level_.washRateMultiplier);
+            Level_.StartCoroutine(Level_.Effect_SpeedDown());
+            Assert.Equal(-0.9f, Level_.pieceSpeedMultiplier, 4);
+            Assert.Equal(-1f, Level_.washRateMultiplier);
+        }
+
+        [Fact]
+        public void ACaughtSkullOpensTheGameOverBoxWithBothScoresAndYesRestarts()
+        {
+            PlayerPrefs.SetInt("player_survivalHigh", 50);
+            Survival();
+            Level_.score = 30;
+            GameObject goal = Tagged("GOAL")[0];
+            Object.Instantiate(Spawner.allSpawnItems[Spawner.indexNumberOfSkull].gamePiece, goal.transform.position + new Vector3(0, 1, -0.1f), Quaternion.identity);
+            game.Wait(0.04f);
+            Assert.NotNull(UI.survivalGameOver.dialogBoxGameObject);
+            Assert.Equal("50", Numerals(UI.survivalGameOver.highScoreGameObject));
+            Assert.Equal("30", Numerals(UI.survivalGameOver.currentScoreGameObject));
+            Assert.Equal(50, PlayerPrefs.GetInt("player_survivalHigh"));
+
+            game.Tap(11.5f, -5);
+            Assert.Equal(2, Lines.Count(l => l == "load scene Level_Survival"));
+            Assert.Equal(1, Time.timeScale);
+        }
+
+        [Fact]
+        public void ABeatenBestIsSavedAndNoReturnsToTheStartMenu()
+        {
+            PlayerPrefs.SetInt("player_survivalHigh", 50);
+            Survival();
+            Level_.score = 80;
+            Level_.Survival_LevelCompete();
+            Assert.Equal("50", Numerals(UI.survivalGameOver.highScoreGameObject));
+            Assert.Equal((80, 80), (PlayerPrefs.GetInt("player_survivalHigh"), Stats.survival_highScore));
+
+            game.Tap(-11.5f, -5);
+            Assert.Equal("startMenu", Application.loadedLevelName);
+        }
+    }
+}
