@@ -349,8 +349,8 @@ public class LandManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// Owned flags and theScore change here, but the score is not written back to playerstats and
-	/// no objects are destroyed.
+	/// Owned flags and theScore change here, and the score is written back to playerstats as
+	/// PurchaseItem does; no objects are destroyed.
 	/// </summary>
 	public void RefundAllItems()
 	{
@@ -362,5 +362,6 @@ public class LandManager : MonoBehaviour {
 				theScore += allLandItems[i].itemPrice;
 				}
 			}
+		GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent<playerstats>().playerScore = theScore;
 	}
 }

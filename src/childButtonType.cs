@@ -120,9 +120,8 @@ public class childButtonType
     
     public virtual void Toggle()
     {
-        // The purchase needs the score to be strictly greater than the price. With score equal to
-        // price it is refused, although Display does not grey that button.
-        if (((LandManager) landManagerGameObject.GetComponent(typeof(LandManager))).theScore- ((LandManager) landManagerGameObject.GetComponent(typeof(LandManager))).allLandItems[landItemArrayID].itemPrice > 0) ((LandManager) landManagerGameObject.GetComponent(typeof(LandManager))).PurchaseItem(landItemArrayID);
+        // The purchase needs the score to cover the price, as Display and PurchaseItem judge it.
+        if (((LandManager) landManagerGameObject.GetComponent(typeof(LandManager))).theScore- ((LandManager) landManagerGameObject.GetComponent(typeof(LandManager))).allLandItems[landItemArrayID].itemPrice >= 0) ((LandManager) landManagerGameObject.GetComponent(typeof(LandManager))).PurchaseItem(landItemArrayID);
         else Debug.Log("cant afford!");
     }
 }

@@ -141,9 +141,9 @@ public partial class dialogBoxYesNoType
 		{
 			((LandManager)GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).theCurrentWorld = 5;
 			((playerstats)GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent(typeof(playerstats))).currentWorld = 5;
-			// merchant5 only records the world and closes the dialog; it neither refunds items nor
-			// loads a scene.
 			Clear();
+			((LandManager)GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).RefundAllItems();
+			Application.LoadLevel("overworld");
 		}
 		else if (effect == enum_DialogYesNoEffects.merchant6)
 		{

@@ -46,6 +46,16 @@ public partial class numberDisplayType
 			theNumberObject = ((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).CreateNumeralObject(theCurrentNumber, vector, "UI_TIME");
 			return;
 		}
+		// The level manager's score is used first; the land manager's is used only when there is
+		// no game manager.
+		if (GameObject.FindGameObjectWithTag("GAMEMANAGER") != null)
+		{
+			theCurrentNumber = ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).score;
+		}
+		else if (GameObject.FindGameObjectWithTag("LANDMANAGER") != null)
+		{
+			theCurrentNumber = ((LandManager)GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).theScore;
+		}
 		Vector3 vector2 = new Vector3((((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).GetScreenWidthAsVector() - 2f) * -1f, 10f, -9f);
 		if (((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).behaviorType == enum_typesOfUIBehaviors.land)
 		{
@@ -66,16 +76,6 @@ public partial class numberDisplayType
 			{
 				vector2.x = vector2.x - 10f;
 			}
-		}
-		// The level manager's score is used first; the land manager's is used only when there is
-		// no game manager.
-		if (GameObject.FindGameObjectWithTag("GAMEMANAGER") != null)
-		{
-			theCurrentNumber = ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).score;
-		}
-		else if (GameObject.FindGameObjectWithTag("LANDMANAGER") != null)
-		{
-			theCurrentNumber = ((LandManager)GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).theScore;
 		}
 		if (GameObject.FindGameObjectsWithTag("UI_SCORE") != null)
 		{

@@ -28,6 +28,14 @@ namespace Tests
             game.Wait(seconds);
         }
 
+        // Closes a level's opening hint or demo message.
+        protected void CloseMessages()
+        {
+            UI.infoBox.Clear();
+            foreach (dialogBoxYesNoType message in UI.demoMessage) message.Clear();
+            game.Wait(0.02f);
+        }
+
         protected static T Manager<T>(string tag) where T : Component => GameObject.FindGameObjectWithTag(tag).GetComponent<T>();
 
         protected static uimanager UI => Manager<uimanager>("UIMANAGER");

@@ -23,10 +23,7 @@ namespace Tests
             foreach (int i in owned) Stats.playerInventory[i].owned = true;
             if (name != "Level_001") Host.LoadFirstScene(name);
             game.Wait(0.06f);
-            if (keepMessage) return;
-            UI.infoBox.Clear();
-            foreach (dialogBoxYesNoType message in UI.demoMessage) message.Clear();
-            game.Wait(0.02f);
+            if (!keepMessage) CloseMessages();
         }
 
         // A piece of the spawn list, made where the spawner would make it, after its first frame.
