@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -19,6 +20,19 @@ namespace Tests
             UI.theScoreDisplay.Display();
             game.Wait(1.5f); // a hint may hold play at a thousandth of its speed
             Assert.Equal("42", Numerals("UI_SCORE"));
+            Assert.Equal(-18, Tagged("UI_SCORE").Min(o => o.transform.position.x));
+        }
+
+        [Fact]
+        public void TimeIsDrawnRightAligned()
+        {
+            Load("Level_001");
+            Assert.Equal("120", Numerals("UI_TIME"));
+            Assert.Equal(20 - 1 - 3 * 2, Tagged("UI_TIME").Min(o => o.transform.position.x));
+            Manager<LevelManager>("GAMEMANAGER").timeRemaining = 9;
+            UI.theTimeDisplay.Display();
+            Assert.Equal("9", Numerals(UI.theTimeDisplay.theNumberObject));
+            Assert.Equal(20 - 1 - 2, UI.theTimeDisplay.theNumberObject.transform.position.x);
         }
     }
 }
