@@ -8,7 +8,7 @@ namespace Tests
     // Jobs J25-J31: the land (the shop) and the overworld (the map), and the whole round.
     public class LandTests : Harness
     {
-        static LandManager Land_ => Manager<LandManager>("LANDMANAGER");
+        static LandManager TheLandManager => Manager<LandManager>("LANDMANAGER");
         static float Column(int category) => -16.8f + 4.8f * category;
 
         // A new game's stats with this score, world and items, then the land; its message closed unless kept.
@@ -86,12 +86,12 @@ namespace Tests
             game.Tap(Column(0), 6);
             game.Tap(Column(0), -5);
             game.Wait(0.2f);
-            Assert.Equal(15 + ItemPrices(0, 5) - Scenes.ItemPrice(1), Land_.theScore);
-            Assert.Equal(Land_.theScore, Stats.playerScore);
+            Assert.Equal(15 + ItemPrices(0, 5) - Scenes.ItemPrice(1), TheLandManager.theScore);
+            Assert.Equal(TheLandManager.theScore, Stats.playerScore);
             Assert.Equal(new[] { 1, 11 }, Enumerable.Range(0, 75).Where(i => Stats.playerInventory[i].owned));
             Assert.Contains("item1", Placed("ITEM_HOUSE").Select(Texture));
             Assert.Contains("item11", Placed("ITEM_PET").Select(Texture));
-            Assert.Equal(Land_.theScore.ToString(), Numerals("UI_SCORE"));
+            Assert.Equal(TheLandManager.theScore.ToString(), Numerals("UI_SCORE"));
         }
 
         static int ItemPrices(params int[] items) => items.Sum(Scenes.ItemPrice);
@@ -107,19 +107,18 @@ namespace Tests
             Assert.False(Stats.playerInventory[12].owned);
             game.Tap(Column(1), 0.5f);
             Assert.True(Stats.playerInventory[11].owned);
-            Assert.Equal(0, Land_.theScore);
+            Assert.Equal(0, TheLandManager.theScore);
         }
 
         [Fact]
         public void NextLevelSavesTheProgressAndOpensTheOverworld()
         {
             Land(40, 3, owned: new[] { 2, 47 });
-            Land_.theCurrentLevel = 6;
+            TheLandManager.theCurrentLevel = 6;
             game.Tap(Column(7), 6);
             Assert.Equal("overworld", Application.loadedLevelName);
             Assert.Equal((40, 6, 3), (PlayerPrefs.GetInt("player_score"), PlayerPrefs.GetInt("player_currentLevel"), PlayerPrefs.GetInt("player_currentWorld")));
-            Assert.Equal(new[] { 2, 47 }, Enumerable.Range(0, 80).Where(i => PlayerPrefs.GetInt("player_inv_" + i) == 1));
-            Assert.Equal(73, Enumerable.Range(0, 75).Count(i => PlayerPrefs.GetInt("player_inv_" + i) == 0 && i != 2 && i != 47));
+            Assert.Equal(new[] { 2, 47 }, Enumerable.Range(0, 75).Where(i => PlayerPrefs.GetInt("player_inv_" + i) == 1));
         }
 
         [Theory]

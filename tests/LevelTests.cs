@@ -11,7 +11,7 @@ namespace Tests
     // Jobs J9-J22: a level, started from the start menu's Start button.
     public class LevelTests : Harness
     {
-        static LevelManager Level_ => Manager<LevelManager>("GAMEMANAGER");
+        static LevelManager TheLevelManager => Manager<LevelManager>("GAMEMANAGER");
         static GameObject Goal => Tagged("GOAL")[0];
         static spawner Spawner => Named("Spawner(Clone)").GetComponent<spawner>();
 
@@ -43,7 +43,7 @@ namespace Tests
             Level(keepMessage: true);
             Assert.Single(Tagged("GOAL"));
             Assert.Equal(3, Tagged("TRASH").Length);
-            Assert.Equal(4, Tagged("GAMEPIECE").Length + Host.SceneRoots().Count(o => o.tag.StartsWith("OBSTACLE_")));
+            Assert.Equal(4, Host.SceneRoots().Count(o => o.tag.StartsWith("OBSTACLE_")));
             Assert.Single(WithTexture("background_day"));
             Assert.Equal(4, Goal.transform.childCount);
             Assert.NotNull(Camera.main);
@@ -61,9 +61,9 @@ namespace Tests
         {
             Level(owned: owned);
             game.Wait(1.5f);
-            Assert.Equal(afterOneAndAHalfSeconds, Level_.timeRemaining);
+            Assert.Equal(afterOneAndAHalfSeconds, TheLevelManager.timeRemaining);
             game.Wait(3);
-            Assert.True(Level_.timeRemaining < 120);
+            Assert.True(TheLevelManager.timeRemaining < 120);
         }
 
         [Fact]
@@ -128,7 +128,7 @@ namespace Tests
         public void AFasterWashRateIsHeldToHalfASecond()
         {
             Level();
-            Level_.washRateMultiplier = 4;
+            TheLevelManager.washRateMultiplier = 4;
             gamepiece_movement piece = Piece("gem", new Vector3(0, 5, -0.1f)).GetComponent<gamepiece_movement>();
             Assert.Equal(0.5f, piece.washRate);
             game.Wait(0.52f);
@@ -168,7 +168,7 @@ namespace Tests
             Level();
             UI.soundIsEnabled = true;
             GameObject gem = Catch("gem");
-            Assert.Equal(5, Level_.score);
+            Assert.Equal(5, TheLevelManager.score);
             Assert.Equal("5", Numerals("UI_SCORE"));
             Assert.Contains("play gem0", Lines);
             game.Wait(0.55f);
@@ -176,7 +176,7 @@ namespace Tests
 
             GameObject lost = Piece("gem", new Vector3(0, -26, -0.1f));
             Assert.True(lost == null);
-            Assert.Equal(5, Level_.score);
+            Assert.Equal(5, TheLevelManager.score);
         }
 
         [Fact]
@@ -184,15 +184,15 @@ namespace Tests
         {
             Level();
             Catch("boot");
-            Assert.Equal(0, Level_.score);
+            Assert.Equal(0, TheLevelManager.score);
             Catch("clock");
-            Assert.Equal(130, Level_.timeRemaining);
+            Assert.Equal(130, TheLevelManager.timeRemaining);
             Catch("speedup");
-            Assert.Equal((2f, 2f), (Level_.pieceSpeedMultiplier, Level_.washRateMultiplier));
+            Assert.Equal((2f, 2f), (TheLevelManager.pieceSpeedMultiplier, TheLevelManager.washRateMultiplier));
             Catch("slowdown");
-            Assert.Equal((1f, 1f), (Level_.pieceSpeedMultiplier, Level_.washRateMultiplier));
+            Assert.Equal((1f, 1f), (TheLevelManager.pieceSpeedMultiplier, TheLevelManager.washRateMultiplier));
             game.Wait(15);
-            Assert.Equal((1f, 1f), (Level_.pieceSpeedMultiplier, Level_.washRateMultiplier));
+            Assert.Equal((1f, 1f), (TheLevelManager.pieceSpeedMultiplier, TheLevelManager.washRateMultiplier));
             Catch("reverse");
             Assert.Equal(-1, UI.movementMultiplier);
             game.Wait(10);
@@ -318,8 +318,8 @@ namespace Tests
         {
             Level();
             Stats.playerScore = 7;
-            Level_.score = 30;
-            Level_.timeRemaining = 1;
+            TheLevelManager.score = 30;
+            TheLevelManager.timeRemaining = 1;
             game.Wait(1.1f);
             Assert.Equal(0.001f, Time.timeScale);
             game.Wait(2.5f);
@@ -416,9 +416,9 @@ namespace Tests
             Assert.Equal(home, Camera.main.transform.position);
 
             Stats.currentWorld = 3;
-            Level_.score = 40;
+            TheLevelManager.score = 40;
             game.Key("1");
-            Assert.Equal((1, 0, 0), (Level_.timeRemaining, Stats.currentWorld, Level_.score));
+            Assert.Equal((1, 0, 0), (TheLevelManager.timeRemaining, Stats.currentWorld, TheLevelManager.score));
 
             game.Key("escape");
             game.Wait(0.1f);

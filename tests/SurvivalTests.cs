@@ -7,7 +7,7 @@ namespace Tests
     // Jobs J23-J24: survival, started from the start menu's Survival button.
     public class SurvivalTests : Harness
     {
-        static LevelManager Level_ => Manager<LevelManager>("GAMEMANAGER");
+        static LevelManager TheLevelManager => Manager<LevelManager>("GAMEMANAGER");
         static script_survivalSpawner Spawner => Named("SurvivalSpawner(Clone)").GetComponent<script_survivalSpawner>();
 
         // The survival run, its opening demo message closed with a tap on no.
@@ -29,13 +29,13 @@ namespace Tests
             float gem = Spawner.allSpawnItems[0].likelihood;
             game.Wait(9);
             Assert.Empty(Tagged("UI_TIME"));
-            Assert.Equal(120, Level_.timeRemaining);
+            Assert.Equal(120, TheLevelManager.timeRemaining);
             Assert.Equal(2f, Spawner.spawnRate);
             Assert.True(Spawner.allSpawnItems[0].likelihood > gem);
             Assert.Equal(1, Spawner.allSpawnItems[12].likelihood);
             game.Wait(4);
             Assert.Equal(1.9f, Spawner.spawnRate, 4);
-            Assert.Equal(1.1f, Level_.pieceSpeedMultiplier, 4);
+            Assert.Equal(1.1f, TheLevelManager.pieceSpeedMultiplier, 4);
             Assert.Equal(3, Spawner.allSpawnItems[Spawner.indexNumberOfSkull].likelihood);
             Assert.Equal("piece_skull", Spawner.allSpawnItems[Spawner.indexNumberOfSkull].gamePiece.name);
         }
@@ -47,24 +47,24 @@ namespace Tests
         {
             Survival();
             Spawner.spawnRate = rate;
-            Level_.pieceSpeedMultiplier = speed;
+            TheLevelManager.pieceSpeedMultiplier = speed;
             Spawner.startTime = Time.time - 10;
             Spawner.Spawn();
-            Assert.Equal((rateAfter, speedAfter), (Spawner.spawnRate, Level_.pieceSpeedMultiplier));
+            Assert.Equal((rateAfter, speedAfter), (Spawner.spawnRate, TheLevelManager.pieceSpeedMultiplier));
         }
 
         [Fact]
         public void SpeedEffectsAddAndTakeAwayInSurvival()
         {
             Survival();
-            Level_.StartCoroutine(Level_.Effect_SpeedUp());
-            Assert.Equal((3f, 4f), (Level_.pieceSpeedMultiplier, Level_.washRateMultiplier));
+            TheLevelManager.StartCoroutine(TheLevelManager.Effect_SpeedUp());
+            Assert.Equal((3f, 4f), (TheLevelManager.pieceSpeedMultiplier, TheLevelManager.washRateMultiplier));
             game.Wait(15.1f);
-            Assert.Equal(1.1f, Level_.pieceSpeedMultiplier, 4); // with the spawner's step at ten seconds
-            Assert.Equal(2f, Level_.washRateMultiplier);
-            Level_.StartCoroutine(Level_.Effect_SpeedDown());
-            Assert.Equal(-0.9f, Level_.pieceSpeedMultiplier, 4);
-            Assert.Equal(-1f, Level_.washRateMultiplier);
+            Assert.Equal(1.1f, TheLevelManager.pieceSpeedMultiplier, 4); // with the spawner's step at ten seconds
+            Assert.Equal(2f, TheLevelManager.washRateMultiplier);
+            TheLevelManager.StartCoroutine(TheLevelManager.Effect_SpeedDown());
+            Assert.Equal(-0.9f, TheLevelManager.pieceSpeedMultiplier, 4);
+            Assert.Equal(-1f, TheLevelManager.washRateMultiplier);
         }
 
         [Fact]
@@ -72,7 +72,7 @@ namespace Tests
         {
             PlayerPrefs.SetInt("player_survivalHigh", 50);
             Survival();
-            Level_.score = 30;
+            TheLevelManager.score = 30;
             GameObject goal = Tagged("GOAL")[0];
             Object.Instantiate(Spawner.allSpawnItems[Spawner.indexNumberOfSkull].gamePiece, goal.transform.position + new Vector3(0, 1, -0.1f), Quaternion.identity);
             game.Wait(0.04f);
@@ -91,8 +91,8 @@ namespace Tests
         {
             PlayerPrefs.SetInt("player_survivalHigh", 50);
             Survival();
-            Level_.score = 80;
-            Level_.Survival_LevelCompete();
+            TheLevelManager.score = 80;
+            TheLevelManager.Survival_LevelCompete();
             Assert.Equal("50", Numerals(UI.survivalGameOver.highScoreGameObject));
             Assert.Equal((80, 80), (PlayerPrefs.GetInt("player_survivalHigh"), Stats.survival_highScore));
 

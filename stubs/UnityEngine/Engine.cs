@@ -39,8 +39,7 @@ namespace UnityEngine
         {
             MethodInfo m = null;
             for (Type t = target.GetType(); m == null && t != null; t = t.BaseType)
-                m = t.GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, args.Select(a => a.GetType()).ToArray(), null)
-                    ?? t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
+                m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == method && x.GetParameters().Length == args.Length);
             if (m == null) return null;
             try { return m.Invoke(target, args); }
             catch (TargetInvocationException e) { Report(e.InnerException, target, method); return null; }
