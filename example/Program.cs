@@ -74,10 +74,14 @@ namespace Example
             Host.Step(Frame);
         }
 
+        // A key held for 0.1 s, as a press lasts some frames.
         public void Key(string key)
         {
-            Host.SetFrameInput(key, 0, null);
-            Host.Step(Frame);
+            for (int i = 0; i < 5 && !Host.HasQuit; i++)
+            {
+                Host.SetFrameInput(key, 0, null);
+                Host.Step(Frame);
+            }
         }
 
         public void Steer(float value, float seconds)

@@ -148,9 +148,9 @@ public class LevelManager : MonoBehaviour
     public virtual void CreateCamera()
     {
         // An existing main camera is moved rather than replaced, so a camera from an earlier scene
-        // is reused.
+        // is reused, in front of the backdrop as a new one is.
         if (Camera.mainCamera != null)
-            Camera.mainCamera.transform.position = new Vector3(0, 1, 10);
+            Camera.mainCamera.transform.position = new Vector3(0, 1, -10);
         else
             Instantiate(theCamera, new Vector3(0, 0, -10), Quaternion.Euler(0, 0, 0));
     }
@@ -175,12 +175,12 @@ public class LevelManager : MonoBehaviour
 
     public virtual void CreatePlayerStatsObject()
     {
-        // Keeps a surviving stats object when one exists; otherwise the prefab is instantiated but
-        // the field still points at the prefab, not the new instance.
+        // Keeps a surviving stats object when one exists; otherwise the prefab is instantiated and
+        // the field points at the new instance.
         if (GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS"))
             thePlayerStatsObject = GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS");
         else
-            Instantiate(thePlayerStatsObject, new Vector3(20, 20, 20), Quaternion.Euler(0, 0, 0));
+            thePlayerStatsObject = (GameObject)Instantiate(thePlayerStatsObject, new Vector3(20, 20, 20), Quaternion.Euler(0, 0, 0));
     }
 
     public virtual void CreateGoal()
@@ -274,9 +274,8 @@ public class LevelManager : MonoBehaviour
 
         if (hasMessages == 0 && !((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).uiIsOpen)
         {
-            // Upper bound is exclusive and already reduced by one, so the last hint texture is
-            // never chosen and a one-element array always gives index 0.
-            int whatMessage = Random.Range(0, hintTextures.Length - 1);
+            // Upper bound is exclusive, so any hint texture can be chosen.
+            int whatMessage = Random.Range(0, hintTextures.Length);
             if (hintTextures[whatMessage])
             {
                 ((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).infoBox.dialogBoxTexture = hintTextures[whatMessage];
@@ -289,8 +288,7 @@ public class LevelManager : MonoBehaviour
         }
         else if (hasMessages == 1 && !((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).uiIsOpen)
         {
-            // Same exclusive bound: the last demo message is never chosen.
-            int whatMessage = Random.Range(0, ((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).demoMessage.Length - 1);
+            int whatMessage = Random.Range(0, ((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).demoMessage.Length);
             ((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).demoMessage[whatMessage].Display();
         }
     }
@@ -302,12 +300,12 @@ public class LevelManager : MonoBehaviour
         switch (soundType)
         {
             case enum_TypesOfSounds.gem:
-                // The last clip in each sound array is never picked; an empty array makes the
-                // index out of range.
-                theClip = allGemSounds[Random.Range(0, allGemSounds.Length - 1)];
+                // Any clip in each sound array can be picked; an empty array makes the index out
+                // of range.
+                theClip = allGemSounds[Random.Range(0, allGemSounds.Length)];
                 break;
             case enum_TypesOfSounds.metal:
-                theClip = allMetalSounds[Random.Range(0, allMetalSounds.Length - 1)];
+                theClip = allMetalSounds[Random.Range(0, allMetalSounds.Length)];
                 break;
             case enum_TypesOfSounds.skull:
                 theClip = skullSound;
@@ -316,7 +314,7 @@ public class LevelManager : MonoBehaviour
                 theClip = fishSound;
                 break;
             case enum_TypesOfSounds.bomb:
-                theClip = allBombSounds[Random.Range(0, allBombSounds.Length - 1)];
+                theClip = allBombSounds[Random.Range(0, allBombSounds.Length)];
                 break;
             case enum_TypesOfSounds.speedup:
                 theClip = speedupSound;

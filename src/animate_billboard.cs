@@ -28,8 +28,9 @@ public class animate_billboard : MonoBehaviour
         int counter = 0;
         if (loops == temp)
         {
-            // Re-checks loops each cycle, so clearing it stops after the current pass.
-            while (loops == temp)
+            // Re-checks loops each cycle, so clearing it stops after the current pass; with no
+            // frames there is nothing to loop over, and the animation ends.
+            while (loops == temp && animationFrames.Length > 0)
             {
                 counter = 0;
                 while (counter < animationFrames.Length)

@@ -34,7 +34,7 @@ public class gamepiece_movement : MonoBehaviour {
 		gamemanagerObject = GameObject.FindGameObjectWithTag("GAMEMANAGER");
 		
 		// create ash (or whatever) layer as a child of this object.
-		dirtLayer = GameObject.Instantiate(allDirtTypes[Random.Range(0, allDirtTypes.Length-1)], this.transform.position, this.transform.rotation) as GameObject;
+		dirtLayer = GameObject.Instantiate(allDirtTypes[Random.Range(0, allDirtTypes.Length)], this.transform.position, this.transform.rotation) as GameObject;
 		// Parenting makes the dirt layer move with the piece and be destroyed along with it.
 		dirtLayer.transform.parent = this.transform;
 		

@@ -108,8 +108,8 @@ public partial class parentButtonType
     }
   
     /// <summary>
-    /// Closes every open category first, including this one. So isCurrentlyOpen is always false by
-    /// the time the switch below reads it.
+    /// Closes every other open category first; the switch below then opens this one, or closes it
+    /// when it was open.
     /// </summary>
     public virtual void Toggle()
     {
@@ -119,7 +119,7 @@ public partial class parentButtonType
         // Looks up the uimanager by tag on each access. It throws if no object carries the
         // UIMANAGER tag.
         for (tempCounter1 = 0; tempCounter1 < ((Array) ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons).Length; tempCounter1++)
-            if (((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1].isCurrentlyOpen == tempBool)
+            if (((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1].isCurrentlyOpen == tempBool && ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1] != this)
             {
                 ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1].ClearChildren();
                 ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1].indicateNotSelected();

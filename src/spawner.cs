@@ -183,27 +183,28 @@ public class spawner : MonoBehaviour {
 		var worthySpawn = true;
 		var returnPiece = 0;
 		
-		// find total weight first
+		// find total weight of the unlocked items first
 		float totalChance = 0;
-		// Locked items still count toward the total, which lowers the share of unlocked ones.
 		for (var i = 0;i < (allSpawnItems).Length;i++) {
-			totalChance = totalChance + allSpawnItems[i].likelihood;
+			if (allSpawnItems[i].isUnlocked == worthySpawn) totalChance = totalChance + allSpawnItems[i].likelihood;
 		}
 		
+		// one roll, laid over the unlocked items' chances in turn
+		var randomNumber = Random.Range(0f, 100f);
+		float passedChance = 0;
 		
 		// go through random chances to spawn an object
 		for (var i2 = 0;i2 < (allSpawnItems).Length;i2++) {
 			
 			var thisPercentageChance = (allSpawnItems[i2].likelihood/totalChance*100);
+			if (allSpawnItems[i2].isUnlocked == worthySpawn) passedChance = passedChance + thisPercentageChance;
 			
-			// spawn object if chance + random numb passes
-			var randomNumber = Random.Range(0f, 100f);
-			
-			// When nothing passes, index 0 is returned even if it is locked.
-			if (randomNumber <= thisPercentageChance && allSpawnItems[i2].isUnlocked == worthySpawn){
+			// When no unlocked item has a chance, index 0 is returned.
+			if (randomNumber <= passedChance && allSpawnItems[i2].isUnlocked == worthySpawn){
 				// spawn required object normally
 				
 				returnPiece = i2;
+				break;
 			}
 		}
 		

@@ -116,21 +116,21 @@ public class script_survivalSpawner : MonoBehaviour {
 		}
 		
 		
+		// one roll, laid over the items' chances in turn
+		var randomNumber = Random.Range(0f, 100f);
+		float passedChance = 0;
+		
 		// go through random chances to spawn an object
 		for (var i2 = 0;i2 < (allSpawnItems.Length);i2++) {
 			
-			// Each item gets its own roll and a later pass overwrites an earlier one, so selection
-			// is biased toward higher indexes and falls back to index 0 when none pass; this is
-			// not a true weighted pick.
 			var thisPercentageChance = (allSpawnItems[i2].likelihood/totalChance*100);
+			passedChance = passedChance + thisPercentageChance;
 			
-			// spawn object if chance + random numb passes
-			var randomNumber = Random.Range(0f, 100f);
-			
-			if (randomNumber <= thisPercentageChance){
+			if (randomNumber <= passedChance){
 				// spawn required object normally
 				
 				returnPiece = i2;
+				break;
 			}
 		}
 		

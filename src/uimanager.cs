@@ -164,9 +164,9 @@ public class uimanager : MonoBehaviour
             GetObjectUnderClick(Input.mousePosition);
         }
 
-        // GetKey fires every frame the key is held, so this branch can repeat until the scene
-        // change takes effect.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown fires only in the frame the key goes down, so a held key does not reach the
+        // start menu's branch after the scene change.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             String sceneName = Application.loadedLevelName;
             if (sceneName == "startMenu")
@@ -315,9 +315,9 @@ public class uimanager : MonoBehaviour
                 }
                 else
                 {
-                    // Checked first so a tap on the skull box or its parent dismisses it before
-                    // any tag test.
-                    if (skullRestartLevel.dialogBoxGameObject != null && (theHit.transform.gameObject == skullRestartLevel.dialogBoxGameObject || theHit.transform.gameObject == skullRestartLevel.dialogBoxGameObject.transform.parent))
+                    // Checked first so a tap on the skull box or one of its parts dismisses it
+                    // before any tag test.
+                    if (skullRestartLevel.dialogBoxGameObject != null && (theHit.transform.gameObject == skullRestartLevel.dialogBoxGameObject || theHit.transform.parent == skullRestartLevel.dialogBoxGameObject.transform))
                     {
                         skullRestartLevel.Clear();
                     }
@@ -389,7 +389,7 @@ public class uimanager : MonoBehaviour
                 {
                     // The bool cast is Unity's existence check, so a destroyed game-over box is
                     // skipped.
-                    if ((Boolean)survivalGameOver.dialogBoxGameObject && (theHit.transform.gameObject == survivalGameOver.dialogBoxGameObject || theHit.transform.parent.gameObject == survivalGameOver.dialogBoxGameObject || theHit.transform.gameObject == survivalGameOver.yesGameObject || theHit.transform.gameObject == survivalGameOver.noGameObject))
+                    if ((Boolean)survivalGameOver.dialogBoxGameObject && (theHit.transform.gameObject == survivalGameOver.dialogBoxGameObject || theHit.transform.parent == survivalGameOver.dialogBoxGameObject.transform || theHit.transform.gameObject == survivalGameOver.yesGameObject || theHit.transform.gameObject == survivalGameOver.noGameObject))
                     {
                         // Tapping the box body itself does nothing; only yes or no act.
                         if (theHit.transform.gameObject == survivalGameOver.dialogBoxGameObject)

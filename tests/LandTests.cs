@@ -73,6 +73,10 @@ namespace Tests
             game.Tap(Column(0), 6);
             Assert.Same(houses[0].childButtonGameObject, UI.allParentButtons[0].childButtons[0].childButtonGameObject);
             Assert.True(houses[0].childButtonGameObject.transform.GetChild(0).renderer.enabled);
+            game.Tap(Column(0), 6);
+            Assert.False(UI.allParentButtons[0].isCurrentlyOpen);
+            Assert.False(houses[0].childButtonGameObject.transform.GetChild(0).renderer.enabled);
+            game.Tap(Column(0), 6);
             game.Tap(0, -10);
             Assert.False(houses[0].childButtonGameObject.transform.GetChild(0).renderer.enabled);
             Assert.False(pet.transform.GetChild(0).renderer.enabled);

@@ -70,14 +70,14 @@ namespace Tests
         public void PiecesDropEverySpawnRateSeconds()
         {
             Level();
-            var seen = new HashSet<GameObject>();
+            var firstSeenAt = new Dictionary<GameObject, Vector3>();
             for (int frame = 0; frame < 230; frame++)
             {
                 game.Wait(0.02f);
-                seen.UnionWith(Tagged("GAMEPIECE"));
+                foreach (GameObject piece in Tagged("GAMEPIECE")) firstSeenAt.TryAdd(piece, piece.transform.position);
             }
-            Assert.Equal(3, seen.Count);
-            Assert.All(seen, p => Assert.True(p == null || p.transform.position.y > 8));
+            Assert.Equal(3, firstSeenAt.Count);
+            Assert.All(firstSeenAt.Values, at => Assert.True(at.y > 13));
         }
 
         [Fact]
@@ -90,6 +90,10 @@ namespace Tests
             Assert.Equal(0, Spawner.ChooseGamepieceToSpawn());
             Spawner.allSpawnItems[3].likelihood = 1;
             Assert.Equal(3, Spawner.ChooseGamepieceToSpawn());
+            Spawner.allSpawnItems[1].likelihood = 1;
+            var picks = Enumerable.Range(0, 400).Select(_ => Spawner.ChooseGamepieceToSpawn()).ToList();
+            Assert.All(picks, p => Assert.Contains(p, new[] { 1, 3 }));
+            Assert.InRange(picks.Count(p => p == 1), 160, 240);
 
             Level(owned: 40);
             foreach (SpawnItems item in Spawner.allSpawnItems) item.likelihood = 0;
@@ -170,7 +174,7 @@ namespace Tests
             GameObject gem = Catch("gem");
             Assert.Equal(5, TheLevelManager.score);
             Assert.Equal("5", Numerals("UI_SCORE"));
-            Assert.Contains("play gem0", Lines);
+            Assert.Contains("play gem1", Lines);
             game.Wait(0.55f);
             Assert.True(gem == null);
 
@@ -327,6 +331,12 @@ namespace Tests
             Assert.Equal(37, Stats.playerScore);
             Assert.True(Stats.completedLevels.worlds[0].completedLevels[0]);
             Assert.Equal(1, PlayerPrefs.GetInt("world0_level0"));
+
+            // A level loaded with no stats makes them, and banks into the ones it made.
+            Object.Destroy(Stats.gameObject);
+            game.Wait(0.02f);
+            Load("Level_001");
+            Assert.Same(Stats.gameObject, TheLevelManager.thePlayerStatsObject);
         }
 
         [Fact]
@@ -372,7 +382,7 @@ namespace Tests
             Level(keepMessage: true);
             if (UI.infoBox.dialogBoxGameObject == null) Level(keepMessage: true);
             GameObject hint = UI.infoBox.dialogBoxGameObject;
-            Assert.Equal("hint0", Texture(hint));
+            Assert.Equal("hint1", Texture(hint));
             game.Tap(0, 5);
             game.Wait(0.1f);
             Assert.True(hint == null);
@@ -423,6 +433,7 @@ namespace Tests
             game.Key("escape");
             game.Wait(0.1f);
             Assert.Equal("startMenu", Application.loadedLevelName);
+            Assert.False(Host.HasQuit);
             Assert.Empty(Tagged("OBJ_PLAYERSTATS"));
         }
 

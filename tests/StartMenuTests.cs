@@ -34,6 +34,11 @@ namespace Tests
             Named("Billboard").GetComponent<animate_billboard>().loops = false;
             game.Wait(2);
             Assert.Equal("title_frame2", Texture(Named("Billboard")));
+
+            Host.LoadFirstScene("titlecard");
+            Named("Billboard").GetComponent<animate_billboard>().animationFrames = new Texture[0];
+            game.Wait(0.1f);
+            Assert.Equal("titlecard", Application.loadedLevelName);
         }
 
         [Fact]

@@ -38,6 +38,12 @@ namespace Tests
             Assert.Equal(1.1f, TheLevelManager.pieceSpeedMultiplier, 4);
             Assert.Equal(3, Spawner.allSpawnItems[Spawner.indexNumberOfSkull].likelihood);
             Assert.Equal("piece_skull", Spawner.allSpawnItems[Spawner.indexNumberOfSkull].gamePiece.name);
+
+            foreach (spawnItem item in Spawner.allSpawnItems) item.likelihood = 0;
+            Spawner.allSpawnItems[1].likelihood = Spawner.allSpawnItems[3].likelihood = 1;
+            var picks = Enumerable.Range(0, 400).Select(_ => Spawner.ChooseGamepieceToSpawn()).ToList();
+            Assert.All(picks, p => Assert.Contains(p, new[] { 1, 3 }));
+            Assert.InRange(picks.Count(p => p == 1), 160, 240);
         }
 
         [Theory]

@@ -142,12 +142,13 @@ namespace UnityEngine
 
     public static class Input
     {
-        internal static string key;
+        internal static string key, keyBefore; // the key held in this frame and in the one before
         internal static float horizontal;
         internal static bool tapped;
         internal static Vector3 mouse, tilt;
 
-        public static bool GetKeyDown(string name) => key == name;
+        public static bool GetKeyDown(string name) => key == name && keyBefore != name;
+        public static bool GetKeyDown(KeyCode code) => code == KeyCode.Escape && GetKeyDown("escape");
         public static bool GetKey(KeyCode code) => code == KeyCode.Escape && key == "escape";
         public static float GetAxis(string axisName) => axisName == "Horizontal" ? horizontal : 0;
         public static bool GetMouseButtonDown(int button) => button == 0 && tapped;
@@ -298,6 +299,7 @@ namespace UnityEngine
             Physics.gravity = new Vector3(0, -9.81f, 0);
             Application.quit = false;
             SetFrameInput(null, 0, null);
+            Input.keyBefore = null;
             Input.tilt = Vector3.zero;
             PlayerPrefs.values.Clear();
             PlayerPrefs.file = prefsFile;
@@ -340,6 +342,7 @@ namespace UnityEngine
         public static void Step(float seconds)
         {
             Engine.Step(seconds);
+            Input.keyBefore = Input.key;
             SetFrameInput(null, 0, null);
         }
 
