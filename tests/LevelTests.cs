@@ -332,7 +332,7 @@ namespace Tests
             Assert.True(Stats.completedLevels.worlds[0].completedLevels[0]);
             Assert.Equal(1, PlayerPrefs.GetInt("world0_level0"));
 
-            // A level loaded with no stats makes them, and banks into the ones it made.
+            // A level loaded with no stats makes them and keeps the ones it made, not the prefab.
             Object.Destroy(Stats.gameObject);
             game.Wait(0.02f);
             Load("Level_001");
