@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang.Runtime;
 using System.Collections;
 
 /// <summary>
@@ -95,7 +94,7 @@ public class LevelManager : MonoBehaviour
     {
         for (int i = 0; i < (obstacles).Length; i++)
         {
-            if (!RuntimeServices.EqualityOperator(obstacles[i], null))
+            if (obstacles[i] != null)
                 Instantiate(obstacles[i].obstacle_gameObject, obstacles[i].obstacle_location, Quaternion.Euler(0, 0, 180));
         }
     }

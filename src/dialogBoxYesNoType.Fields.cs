@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 
 public partial class dialogBoxYesNoType : dialogBoxType
 {

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 
 /// <summary>
 /// One inventory entry, its owned flag and notes.

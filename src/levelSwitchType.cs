@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang;
 
 /// <summary>
 /// Scene names used when switching levels.

@@ -1,12 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Runtime.Serialization.Formatters;
-using System.Runtime.Serialization.Formatters.Binary;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 /// <summary>
 /// Builds the world map for the current world: one clickable quad per level, textured by
@@ -88,7 +83,7 @@ public class overworld : MonoBehaviour
 
         // The saved completedLevels array for this world must be at least as long as
         // theLevelArray, or indexing by x goes out of range.
-        for (int x = 0; x < Extensions.get_length((System.Array) worldMap[theCurrentWorld].theLevelArray); x++)
+        for (int x = 0; x < worldMap[theCurrentWorld].theLevelArray.Length; x++)
             if (((playerstats) thePlayerStats.GetComponent(typeof(playerstats))).completedLevels.worlds[theCurrentWorld].completedLevels[x] == handle)
                 worldMap[theCurrentWorld].theLevelArray[x].levelComplete = true;
     }
@@ -128,7 +123,7 @@ public class overworld : MonoBehaviour
         bool tempBool = true;
         var tempCounter1 = 0;
 
-        for (tempCounter1 = 0; tempCounter1 < Extensions.get_length((System.Array) worldMap[theCurrentWorld].theLevelArray); tempCounter1++)
+        for (tempCounter1 = 0; tempCounter1 < worldMap[theCurrentWorld].theLevelArray.Length; tempCounter1++)
         {
             allCreatedIcons[tempCounter1].icon_theObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
             allCreatedIcons[tempCounter1].icon_theObject.transform.position = worldMap[theCurrentWorld].theLevelArray[tempCounter1].iconLocation;
@@ -180,7 +175,7 @@ public class overworld : MonoBehaviour
         var hit = default(RaycastHit);
 
         if (Physics.Raycast(ray, out hit)) {
-            for (var i = 0; i < Extensions.get_length((System.Array) worldMap[theCurrentWorld].theLevelArray); i++)
+            for (var i = 0; i < worldMap[theCurrentWorld].theLevelArray.Length; i++)
                 if (((Component) hit.transform).gameObject == allCreatedIcons[i].icon_theObject) {
                     ((playerstats) GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent(typeof(playerstats))).currentLevel = i;
 

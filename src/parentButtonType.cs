@@ -1,8 +1,4 @@
 using System;
-using System.Runtime.Serialization.Formatters;
-using System.Runtime.Serialization.Formatters.Binary;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -295,10 +291,10 @@ public partial class parentButtonType
             PlayerPrefs.SetInt("player_currentLevel",((LandManager) GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).theCurrentLevel);
             PlayerPrefs.SetInt("player_currentWorld",((LandManager) GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).theCurrentWorld);
 
-            for (int x = 0; x < UnityScript.Lang.Extensions.get_length((Array) ((playerstats) GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent(typeof(playerstats))).playerInventory); x++)
+            for (int x = 0; x < ((playerstats) GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent(typeof(playerstats))).playerInventory.Length; x++)
                 if (((playerstats) GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent(typeof(playerstats))).playerInventory[x].owned == tempBool)
-                PlayerPrefs.SetInt(RuntimeServices.op_Addition("player_inv_", x), 1);
-                else PlayerPrefs.SetInt(RuntimeServices.op_Addition("player_inv_", x), 0);
+                PlayerPrefs.SetInt("player_inv_" + x, 1);
+                else PlayerPrefs.SetInt("player_inv_" + x, 0);
 
             // Loads the scene named overworld, which must be included in the build.
             Application.LoadLevel("overworld");
