@@ -92,7 +92,7 @@ public class LevelManager : MonoBehaviour
 
     public virtual void CreateObstacles()
     {
-        for (int i = 0; i < (obstacles).Length; i++)
+        for (int i = 0; i < obstacles.Length; i++)
         {
             if (obstacles[i] != null)
                 Instantiate(obstacles[i].obstacle_gameObject, obstacles[i].obstacle_location, Quaternion.Euler(0, 0, 180));
@@ -103,7 +103,7 @@ public class LevelManager : MonoBehaviour
     {
         Vector3 spawnerPosition = new Vector3(0, 22, 0);
 
-        for (int j = 0; j < (allSpawners).Length; j++)
+        for (int j = 0; j < allSpawners.Length; j++)
         {
             if (allSpawners[j] != null)
                 Instantiate(allSpawners[j], spawnerPosition - new Vector3(j, 0, 0) * 3 + new Vector3(2, 0, 0), transform.rotation);
@@ -126,7 +126,7 @@ public class LevelManager : MonoBehaviour
         trashQuats[2] = Quaternion.Euler(0, 0, 0);
         trashQuats[3] = Quaternion.Euler(0, 0, 0);
 
-        for (int k = 0; k < (allTrash).Length; k++)
+        for (int k = 0; k < allTrash.Length; k++)
         {
             if (allTrash[k] != null)
                 Instantiate(allTrash[k], trashPositions[k], trashQuats[k]);

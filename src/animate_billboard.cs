@@ -35,7 +35,7 @@ public class animate_billboard : MonoBehaviour
                 while (counter < animationFrames.Length)
                 {
                     this.renderer.material.SetTexture("_MainTex", animationFrames[counter]);
-                    yield return new WaitForSeconds(1 / (FPS * (float)(1)));
+                    yield return new WaitForSeconds(1f / FPS);
                     counter++;
                 }
             }
@@ -46,7 +46,7 @@ public class animate_billboard : MonoBehaviour
             while (counter < animationFrames.Length)
             {
                 this.renderer.material.SetTexture("_MainTex", animationFrames[counter]);
-                yield return new WaitForSeconds(1 / (FPS * (float)(1)));
+                yield return new WaitForSeconds(1f / FPS);
                 counter++;
             }
         }

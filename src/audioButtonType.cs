@@ -52,15 +52,15 @@ public partial class audioButtonType
 				}
 				else
 				{
-					buttonLocation.x = (float)(screenWidth - 2.5f);
+					buttonLocation.x = screenWidth - 2.5f;
 				}
 			}
 			buttonGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
 			buttonGameObject.transform.position = buttonLocation;
-			buttonGameObject.transform.localScale = new Vector3((float)3.5f, (float)3.5f, (float)0.2f);
+			buttonGameObject.transform.localScale = new Vector3(3.5f, 3.5f, 0.2f);
 			// The 180 degree turn about z is repeated on every UI cube in these files, so textures
 			// stay the same way up on all of them.
-			buttonGameObject.transform.rotation = Quaternion.Euler((float)0f, (float)0f, (float)180f);
+			buttonGameObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
 			buttonGameObject.renderer.material = buttonMaterial;
 			buttonGameObject.layer = 8;
 			buttonGameObject.tag = "UI_MUSIC";
@@ -68,35 +68,35 @@ public partial class audioButtonType
 			// or soundIsEnabled fields, which nothing here reads.
 			if (((uimanager)theUIManager.GetComponent(typeof(uimanager))).musicIsEnabled == trueValue)
 			{
-				buttonGameObject.renderer.material.SetTexture("_MainTex", (Texture)buttonMusicTex);
+				buttonGameObject.renderer.material.SetTexture("_MainTex", buttonMusicTex);
 				// The music source is chosen in a fixed order: level manager first, then land
 				// manager, then world manager. Only the first present object with a non-null
 				// musicFile is used, and if none qualifies nothing plays.
-				if ((bool)GameObject.FindGameObjectWithTag("GAMEMANAGER") && (bool)((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).musicFile)
+				if (GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).musicFile)
 				{
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.clip = ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).musicFile;
-					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.volume = (float)0.5f;
+					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.volume = 0.5f;
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.Play();
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.loop = true;
 				}
-				else if ((bool)GameObject.FindGameObjectWithTag("LANDMANAGER") && (bool)((LandManager)GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).musicFile)
+				else if (GameObject.FindGameObjectWithTag("LANDMANAGER") && ((LandManager)GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).musicFile)
 				{
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.clip = ((LandManager)GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).musicFile;
-					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.volume = (float)0.5f;
+					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.volume = 0.5f;
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.Play();
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.loop = true;
 				}
-				else if ((bool)GameObject.FindGameObjectWithTag("WORLDMANAGER") && (bool)((overworld)GameObject.FindGameObjectWithTag("WORLDMANAGER").GetComponent(typeof(overworld))).musicFile)
+				else if (GameObject.FindGameObjectWithTag("WORLDMANAGER") && ((overworld)GameObject.FindGameObjectWithTag("WORLDMANAGER").GetComponent(typeof(overworld))).musicFile)
 				{
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.clip = ((overworld)GameObject.FindGameObjectWithTag("WORLDMANAGER").GetComponent(typeof(overworld))).musicFile;
-					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.volume = (float)0.5f;
+					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.volume = 0.5f;
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.Play();
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.loop = true;
 				}
 			}
 			else
 			{
-				buttonGameObject.renderer.material.SetTexture("_MainTex", (Texture)buttonNoMusicTex);
+				buttonGameObject.renderer.material.SetTexture("_MainTex", buttonNoMusicTex);
 			}
 		}
 		else
@@ -110,23 +110,23 @@ public partial class audioButtonType
 				}
 				else
 				{
-					buttonLocation.x = (float)(screenWidth - 2.5f);
+					buttonLocation.x = screenWidth - 2.5f;
 				}
 			}
 			buttonGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
 			buttonGameObject.transform.position = buttonLocation;
-			buttonGameObject.transform.localScale = new Vector3((float)3.5f, (float)3.5f, (float)0.2f);
-			buttonGameObject.transform.rotation = Quaternion.Euler((float)0f, (float)0f, (float)180f);
+			buttonGameObject.transform.localScale = new Vector3(3.5f, 3.5f, 0.2f);
+			buttonGameObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
 			buttonGameObject.renderer.material = buttonMaterial;
 			buttonGameObject.layer = 8;
 			buttonGameObject.tag = "UI_AUDIO";
 			if (((uimanager)theUIManager.GetComponent(typeof(uimanager))).soundIsEnabled == trueValue)
 			{
-				buttonGameObject.renderer.material.SetTexture("_MainTex", (Texture)buttonSoundTex);
+				buttonGameObject.renderer.material.SetTexture("_MainTex", buttonSoundTex);
 			}
 			else
 			{
-				buttonGameObject.renderer.material.SetTexture("_MainTex", (Texture)buttonNoSoundTex);
+				buttonGameObject.renderer.material.SetTexture("_MainTex", buttonNoSoundTex);
 			}
 		}
 	}
@@ -155,26 +155,26 @@ public partial class audioButtonType
 				PlayerPrefs.SetInt("musicEnabled", 1);
 				// Same manager order as CreateButton, but the volume is set after Play, through a
 				// fresh UIMANAGER lookup rather than theUIManager.
-				if ((bool)GameObject.FindGameObjectWithTag("GAMEMANAGER") && (bool)((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).musicFile)
+				if (GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).musicFile)
 				{
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.clip = ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).musicFile;
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.Play();
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.loop = true;
-					((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).theAudioSource.volume = (float)0.5f;
+					((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).theAudioSource.volume = 0.5f;
 				}
-				else if ((bool)GameObject.FindGameObjectWithTag("LANDMANAGER") && (bool)((LandManager)GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).musicFile)
+				else if (GameObject.FindGameObjectWithTag("LANDMANAGER") && ((LandManager)GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).musicFile)
 				{
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.clip = ((LandManager)GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).musicFile;
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.Play();
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.loop = true;
-					((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).theAudioSource.volume = (float)0.5f;
+					((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).theAudioSource.volume = 0.5f;
 				}
-				else if ((bool)GameObject.FindGameObjectWithTag("WORLDMANAGER") && (bool)((overworld)GameObject.FindGameObjectWithTag("WORLDMANAGER").GetComponent(typeof(overworld))).musicFile)
+				else if (GameObject.FindGameObjectWithTag("WORLDMANAGER") && ((overworld)GameObject.FindGameObjectWithTag("WORLDMANAGER").GetComponent(typeof(overworld))).musicFile)
 				{
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.clip = ((overworld)GameObject.FindGameObjectWithTag("WORLDMANAGER").GetComponent(typeof(overworld))).musicFile;
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.Play();
 					((uimanager)theUIManager.GetComponent(typeof(uimanager))).theAudioSource.loop = true;
-					((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).theAudioSource.volume = (float)0.5f;
+					((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).theAudioSource.volume = 0.5f;
 				}
 				ClearButton();
 			}

@@ -26,25 +26,25 @@ public partial class dialogBoxType
 		((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = true;
 		// Near-zero timeScale freezes gameplay without setting it to exactly zero; Clear restores
 		// it to 1.
-		Time.timeScale = (float)0.001f;
+		Time.timeScale = 0.001f;
 		GameObject scrollGameObject;
 		scrollGameObject = null;
 		scrollGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		// The scroll sits at z -8.8, behind the box at -9, and is parented to it so destroying the
 		// box removes both.
-		scrollGameObject.transform.position = new Vector3((float)0f, (float)0f, -8.8f);
-		scrollGameObject.transform.rotation = Quaternion.Euler((float)0f, (float)0f, (float)180f);
-		scrollGameObject.transform.localScale = new Vector3((float)40f, (float)40f, (float)0.2f);
+		scrollGameObject.transform.position = new Vector3(0f, 0f, -8.8f);
+		scrollGameObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
+		scrollGameObject.transform.localScale = new Vector3(40f, 40f, 0.2f);
 		scrollGameObject.renderer.material = buttonMaterial;
-		scrollGameObject.renderer.material.SetTexture("_MainTex", (Texture)dialogBoxScrollTexture);
+		scrollGameObject.renderer.material.SetTexture("_MainTex", dialogBoxScrollTexture);
 		scrollGameObject.layer = 8;
 		scrollGameObject.tag = UITag;
 		dialogBoxGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
-		dialogBoxGameObject.transform.position = new Vector3((float)0f, (float)0f, (float)(-9));
-		dialogBoxGameObject.transform.rotation = Quaternion.Euler((float)0f, (float)0f, (float)180f);
-		dialogBoxGameObject.transform.localScale = new Vector3((float)40f, (float)40f, (float)0.2f);
+		dialogBoxGameObject.transform.position = new Vector3(0f, 0f, -9f);
+		dialogBoxGameObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
+		dialogBoxGameObject.transform.localScale = new Vector3(40f, 40f, 0.2f);
 		dialogBoxGameObject.renderer.material = buttonMaterial;
-		dialogBoxGameObject.renderer.material.SetTexture("_MainTex", (Texture)dialogBoxTexture);
+		dialogBoxGameObject.renderer.material.SetTexture("_MainTex", dialogBoxTexture);
 		dialogBoxGameObject.layer = 8;
 		dialogBoxGameObject.tag = UITag;
 		scrollGameObject.transform.parent = dialogBoxGameObject.transform;
@@ -74,8 +74,8 @@ public partial class dialogBoxType
 		if (dialogBoxGameObject != null)
 		{
 			((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = false;
-			Time.timeScale = (float)1;
-			if ((bool)GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused == trueValue)
+			Time.timeScale = 1f;
+			if (GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused == trueValue)
 			{
 				((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused = false;
 			}

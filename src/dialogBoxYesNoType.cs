@@ -27,40 +27,40 @@ public partial class dialogBoxYesNoType
 	{
 		bool trueValue = true;
 		((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).uiIsOpen = true;
-		Time.timeScale = (float)0.001f;
+		Time.timeScale = 0.001f;
 		GameObject scrollGameObject;
 		scrollGameObject = null;
 		scrollGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
-		scrollGameObject.transform.position = new Vector3((float)0f, (float)0f, -8.8f);
-		scrollGameObject.transform.rotation = Quaternion.Euler((float)0f, (float)0f, (float)180f);
-		scrollGameObject.transform.localScale = new Vector3((float)40f, (float)40f, (float)0.2f);
+		scrollGameObject.transform.position = new Vector3(0f, 0f, -8.8f);
+		scrollGameObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
+		scrollGameObject.transform.localScale = new Vector3(40f, 40f, 0.2f);
 		scrollGameObject.renderer.material = buttonMaterial;
-		scrollGameObject.renderer.material.SetTexture("_MainTex", (Texture)dialogBoxScrollTexture);
+		scrollGameObject.renderer.material.SetTexture("_MainTex", dialogBoxScrollTexture);
 		scrollGameObject.layer = 8;
 		scrollGameObject.tag = UITag;
 		dialogBoxGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
-		dialogBoxGameObject.transform.position = new Vector3((float)0f, (float)0f, (float)(-9));
-		dialogBoxGameObject.transform.rotation = Quaternion.Euler((float)0f, (float)0f, (float)180f);
-		dialogBoxGameObject.transform.localScale = new Vector3((float)40f, (float)40f, (float)0.2f);
+		dialogBoxGameObject.transform.position = new Vector3(0f, 0f, -9f);
+		dialogBoxGameObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
+		dialogBoxGameObject.transform.localScale = new Vector3(40f, 40f, 0.2f);
 		dialogBoxGameObject.renderer.material = buttonMaterial;
-		dialogBoxGameObject.renderer.material.SetTexture("_MainTex", (Texture)dialogBoxTexture);
+		dialogBoxGameObject.renderer.material.SetTexture("_MainTex", dialogBoxTexture);
 		dialogBoxGameObject.layer = 8;
 		dialogBoxGameObject.tag = UITag;
 		yesGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		// Yes sits on the right and no on the left at x ±11.5, in front of the box at z -9.5.
-		yesGameObject.transform.position = new Vector3(11.5f, (float)(-5), -9.5f);
-		yesGameObject.transform.rotation = Quaternion.Euler((float)0f, (float)0f, (float)180f);
-		yesGameObject.transform.localScale = new Vector3((float)5f, (float)5f, (float)0.2f);
+		yesGameObject.transform.position = new Vector3(11.5f, -5f, -9.5f);
+		yesGameObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
+		yesGameObject.transform.localScale = new Vector3(5f, 5f, 0.2f);
 		yesGameObject.renderer.material = buttonMaterial;
-		yesGameObject.renderer.material.SetTexture("_MainTex", (Texture)yesTexture);
+		yesGameObject.renderer.material.SetTexture("_MainTex", yesTexture);
 		yesGameObject.layer = 8;
 		yesGameObject.tag = UITag;
 		noGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
-		noGameObject.transform.position = new Vector3(-11.5f, (float)(-5), -9.5f);
-		noGameObject.transform.rotation = Quaternion.Euler((float)0f, (float)0f, (float)180f);
-		noGameObject.transform.localScale = new Vector3((float)5f, (float)5f, (float)0.2f);
+		noGameObject.transform.position = new Vector3(-11.5f, -5f, -9.5f);
+		noGameObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
+		noGameObject.transform.localScale = new Vector3(5f, 5f, 0.2f);
 		noGameObject.renderer.material = buttonMaterial;
-		noGameObject.renderer.material.SetTexture("_MainTex", (Texture)noTexture);
+		noGameObject.renderer.material.SetTexture("_MainTex", noTexture);
 		noGameObject.layer = 8;
 		noGameObject.tag = UITag;
 		// Score display needs a GAMEMANAGER carrying a LevelManager, because the current score is
@@ -73,8 +73,8 @@ public partial class dialogBoxYesNoType
 			optional_highScore = PlayerPrefs.GetInt("player_survivalHigh");
 			// The shown high score is the stored value read before any update below, so a new
 			// record shows the previous best.
-			highScoreGameObject = ((uimanager)theUIManager.GetComponent(typeof(uimanager))).CreateNumeralObject(optional_highScore, new Vector3((float)(-8.75f), (float)0.25f, (float)(-9.5f)), "UI_TIME");
-			currentScoreGameObject = ((uimanager)theUIManager.GetComponent(typeof(uimanager))).CreateNumeralObject(optional_currentScore, new Vector3((float)(-8.75f), (float)3.75f, (float)(-9.5f)), "UI_TIME");
+			highScoreGameObject = ((uimanager)theUIManager.GetComponent(typeof(uimanager))).CreateNumeralObject(optional_highScore, new Vector3(-8.75f, 0.25f, -9.5f), "UI_TIME");
+			currentScoreGameObject = ((uimanager)theUIManager.GetComponent(typeof(uimanager))).CreateNumeralObject(optional_currentScore, new Vector3(-8.75f, 3.75f, -9.5f), "UI_TIME");
 			// Only a strictly higher score is saved; equal scores leave the stored record as it
 			// is.
 			if (optional_currentScore > optional_highScore)
@@ -203,8 +203,8 @@ public partial class dialogBoxYesNoType
 		if (dialogBoxGameObject != null)
 		{
 			((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = false;
-			Time.timeScale = (float)1;
-			if ((bool)GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused == trueValue)
+			Time.timeScale = 1f;
+			if (GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused == trueValue)
 			{
 				((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused = false;
 			}

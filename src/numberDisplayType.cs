@@ -25,13 +25,13 @@ public partial class numberDisplayType
 		int num = 0;
 		if (isTimeDisplay == flag)
 		{
-			if ((bool)(LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager)))
+			if (GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager)))
 			{
 				theCurrentNumber = ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).timeRemaining;
 			}
 			// The time counter is right-aligned: it shifts 2 left per digit, so 120 starts at
 			// screen width minus 7.
-			Vector3 vector = new Vector3(((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).GetScreenWidthAsVector() - 1f - (float)theCurrentNumber.ToString().Length * 2f, 10f, -8.8f);
+			Vector3 vector = new Vector3(((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).GetScreenWidthAsVector() - 1f - theCurrentNumber.ToString().Length * 2f, 10f, -8.8f);
 			// Older time numerals are destroyed before drawing anew, so only one counter is shown
 			// at a time.
 			if (GameObject.FindGameObjectsWithTag("UI_TIME") != null)
@@ -61,7 +61,7 @@ public partial class numberDisplayType
 		{
 			// In land behavior the score is centered: 0.6 left per digit beyond the first, so 250
 			// starts at x -1.2.
-			vector2 = new Vector3(-0.6f * (float)theCurrentNumber.ToString().Length + 0.6f, 10f, -8.8f);
+			vector2 = new Vector3(-0.6f * theCurrentNumber.ToString().Length + 0.6f, 10f, -8.8f);
 		}
 		float screenWidth = ((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).GetScreenWidthAsVector();
 		float num2 = Mathf.Abs(vector2.x + 4f);

@@ -176,7 +176,7 @@ public class overworld : MonoBehaviour
 
         if (Physics.Raycast(ray, out hit)) {
             for (var i = 0; i < worldMap[theCurrentWorld].theLevelArray.Length; i++)
-                if (((Component) hit.transform).gameObject == allCreatedIcons[i].icon_theObject) {
+                if (hit.transform.gameObject == allCreatedIcons[i].icon_theObject) {
                     ((playerstats) GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent(typeof(playerstats))).currentLevel = i;
 
                     

@@ -58,7 +58,7 @@ public partial class parentButtonType
         var counter2 = 0;
         var result = -1;
 
-        for (counter1 = 0; counter1 < ((Array) childButtons).Length; counter1++)
+        for (counter1 = 0; counter1 < childButtons.Length; counter1++)
         {
             if (childButtons[counter1].childButtonGameObject == theObject) result = counter1;
             // Every child must have been displayed already, since a null childButtonGameObject
@@ -67,7 +67,7 @@ public partial class parentButtonType
             {
 
                 for (counter2 = 0; counter2 < childButtons[counter1].childButtonGameObject.transform.childCount; counter2++)
-                    if (((Component) childButtons[counter1].childButtonGameObject.transform.GetChild(counter2)).gameObject == theObject) result = counter1;
+                    if (childButtons[counter1].childButtonGameObject.transform.GetChild(counter2).gameObject == theObject) result = counter1;
             }
         }
         return result;
@@ -100,7 +100,7 @@ public partial class parentButtonType
     {
         var tempCounter1 = 0;
 
-        for (tempCounter1 = 0; tempCounter1 < ((Array) childButtons).Length; tempCounter1++) childButtons[tempCounter1].Clear();
+        for (tempCounter1 = 0; tempCounter1 < childButtons.Length; tempCounter1++) childButtons[tempCounter1].Clear();
     }
   
     /// <summary>
@@ -114,7 +114,7 @@ public partial class parentButtonType
 
         // Looks up the uimanager by tag on each access. It throws if no object carries the
         // UIMANAGER tag.
-        for (tempCounter1 = 0; tempCounter1 < ((Array) ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons).Length; tempCounter1++)
+        for (tempCounter1 = 0; tempCounter1 < ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons.Length; tempCounter1++)
             if (((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1].isCurrentlyOpen == tempBool && ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1] != this)
             {
                 ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1].ClearChildren();
@@ -131,7 +131,7 @@ public partial class parentButtonType
             {
                 indicateSelected();
 
-                for (tempCounter1 = 0; tempCounter1 < ((Array) childButtons).Length; tempCounter1++)
+                for (tempCounter1 = 0; tempCounter1 < childButtons.Length; tempCounter1++)
                     if (childButtons[tempCounter1].childButtonGameObject == null) 
                     {
                         childButtons[tempCounter1].landManagerGameObject = landManagerGameObject;
@@ -153,7 +153,7 @@ public partial class parentButtonType
             {
                 indicateSelected();
 
-                for (tempCounter1 = 0; tempCounter1 < ((Array) childButtons).Length; tempCounter1++)
+                for (tempCounter1 = 0; tempCounter1 < childButtons.Length; tempCounter1++)
                     if (childButtons[tempCounter1].childButtonGameObject == null)
                     {
                         childButtons[tempCounter1].landManagerGameObject = landManagerGameObject;
@@ -175,7 +175,7 @@ public partial class parentButtonType
             {
                 indicateSelected();
 
-                for (tempCounter1 = 0; tempCounter1 < ((Array) childButtons).Length; tempCounter1++)
+                for (tempCounter1 = 0; tempCounter1 < childButtons.Length; tempCounter1++)
                     if (childButtons[tempCounter1].childButtonGameObject == null) 
                     {
                         childButtons[tempCounter1].landManagerGameObject = landManagerGameObject;
@@ -197,7 +197,7 @@ public partial class parentButtonType
             {
                 indicateSelected();
 
-                for (tempCounter1 = 0; tempCounter1 < ((Array) childButtons).Length; tempCounter1++)
+                for (tempCounter1 = 0; tempCounter1 < childButtons.Length; tempCounter1++)
                     if (childButtons[tempCounter1].childButtonGameObject == null) 
                     {
                         childButtons[tempCounter1].landManagerGameObject = landManagerGameObject;
@@ -219,7 +219,7 @@ public partial class parentButtonType
             {
                 indicateSelected();
 
-                for (tempCounter1 = 0; tempCounter1 < ((Array) childButtons).Length; tempCounter1++)
+                for (tempCounter1 = 0; tempCounter1 < childButtons.Length; tempCounter1++)
                     if (childButtons[tempCounter1].childButtonGameObject == null) 
                     {
                         childButtons[tempCounter1].landManagerGameObject = landManagerGameObject;
@@ -241,7 +241,7 @@ public partial class parentButtonType
             {
                 indicateSelected();
 
-                for (tempCounter1 = 0; tempCounter1 < ((Array) childButtons).Length; tempCounter1++)
+                for (tempCounter1 = 0; tempCounter1 < childButtons.Length; tempCounter1++)
                     if (childButtons[tempCounter1].childButtonGameObject == null) 
                     {
                         childButtons[tempCounter1].landManagerGameObject = landManagerGameObject;
@@ -263,7 +263,7 @@ public partial class parentButtonType
             {
                 indicateSelected();
 
-                for (tempCounter1 = 0; tempCounter1 < ((Array) childButtons).Length; tempCounter1++)
+                for (tempCounter1 = 0; tempCounter1 < childButtons.Length; tempCounter1++)
                     if (childButtons[tempCounter1].childButtonGameObject == null) 
                     {
                         childButtons[tempCounter1].landManagerGameObject = landManagerGameObject;

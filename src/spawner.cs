@@ -70,7 +70,7 @@ public class spawner : MonoBehaviour {
 		var isTrue = true;
 		
 		// check each & alter those items which are indicated to be altered.
-		for (var i = 0 ; i < (allSpawnItems).Length; i++){
+		for (var i = 0 ; i < allSpawnItems.Length; i++){
 			if (allSpawnItems[i].isDecreasedByWater == isTrue){
 				allSpawnItems[i].likelihood = allSpawnItems[i].likelihood * multiplier;
 			}
@@ -102,7 +102,7 @@ public class spawner : MonoBehaviour {
 		var isTrue = true;
 		
 		// check each & alter those items which are indicated to be altered.
-		for (var i = 0 ; i < (allSpawnItems).Length; i++){
+		for (var i = 0 ; i < allSpawnItems.Length; i++){
 			// An item flagged both ways is only increased, because of the else.
 			if (allSpawnItems[i].isIncreasedByFire == isTrue){
 				allSpawnItems[i].likelihood = allSpawnItems[i].likelihood * multiplier;
@@ -140,7 +140,7 @@ public class spawner : MonoBehaviour {
 	public virtual void  AlterAllSpawns_Mining (){
 		// tells what to do with gamepieces that must be altered from mining
 		// check each & alter those items which are indicated to be altered.
-		for (var i = 0 ; i < (allSpawnItems).Length; i++){
+		for (var i = 0 ; i < allSpawnItems.Length; i++){
 			if (allSpawnItems[i].isUnlocked == false){
 				allSpawnItems[i].isUnlocked = true;
 			}
@@ -185,7 +185,7 @@ public class spawner : MonoBehaviour {
 		
 		// find total weight of the unlocked items first
 		float totalChance = 0;
-		for (var i = 0;i < (allSpawnItems).Length;i++) {
+		for (var i = 0;i < allSpawnItems.Length;i++) {
 			if (allSpawnItems[i].isUnlocked == worthySpawn) totalChance = totalChance + allSpawnItems[i].likelihood;
 		}
 		
@@ -194,7 +194,7 @@ public class spawner : MonoBehaviour {
 		float passedChance = 0;
 		
 		// go through random chances to spawn an object
-		for (var i2 = 0;i2 < (allSpawnItems).Length;i2++) {
+		for (var i2 = 0;i2 < allSpawnItems.Length;i2++) {
 			
 			var thisPercentageChance = (allSpawnItems[i2].likelihood/totalChance*100);
 			if (allSpawnItems[i2].isUnlocked == worthySpawn) passedChance = passedChance + thisPercentageChance;

@@ -96,7 +96,7 @@ public class script_survivalSpawner : MonoBehaviour {
 	
 	public virtual void  SpawnGamepiece ( int pieceToSpawn  ){
 		var randX = Random.Range(-13f, 13f);
-		var spawnPoint = new Vector3((randX), 18+(randX / 3), -.1f);
+		var spawnPoint = new Vector3(randX, 18+(randX / 3), -.1f);
 		var angle = Quaternion.Euler(0,0,180);
 		
 		GameObject.Instantiate(allSpawnItems[pieceToSpawn].gamePiece, spawnPoint, angle);
@@ -121,7 +121,7 @@ public class script_survivalSpawner : MonoBehaviour {
 		float passedChance = 0;
 		
 		// go through random chances to spawn an object
-		for (var i2 = 0;i2 < (allSpawnItems.Length);i2++) {
+		for (var i2 = 0;i2 < allSpawnItems.Length;i2++) {
 			
 			var thisPercentageChance = (allSpawnItems[i2].likelihood/totalChance*100);
 			passedChance = passedChance + thisPercentageChance;

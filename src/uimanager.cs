@@ -386,9 +386,8 @@ public class uimanager : MonoBehaviour
                 }
                 else
                 {
-                    // The bool cast is Unity's existence check, so a destroyed game-over box is
-                    // skipped.
-                    if ((Boolean)survivalGameOver.dialogBoxGameObject && (theHit.transform.gameObject == survivalGameOver.dialogBoxGameObject || theHit.transform.parent == survivalGameOver.dialogBoxGameObject.transform || theHit.transform.gameObject == survivalGameOver.yesGameObject || theHit.transform.gameObject == survivalGameOver.noGameObject))
+                    // A destroyed game-over box tests false, so it is skipped.
+                    if (survivalGameOver.dialogBoxGameObject && (theHit.transform.gameObject == survivalGameOver.dialogBoxGameObject || theHit.transform.parent == survivalGameOver.dialogBoxGameObject.transform || theHit.transform.gameObject == survivalGameOver.yesGameObject || theHit.transform.gameObject == survivalGameOver.noGameObject))
                     {
                         // Tapping the box body itself does nothing; only yes or no act.
                         if (theHit.transform.gameObject == survivalGameOver.dialogBoxGameObject)
@@ -525,7 +524,7 @@ public class uimanager : MonoBehaviour
     public virtual float GetScreenWidthAsVector()
     {
         float result;
-        if ((Boolean)Camera.mainCamera)
+        if (Camera.mainCamera)
         {
             float theAspectRatio = Camera.mainCamera.aspect;
             float theScreenHeight = Camera.mainCamera.orthographicSize;
