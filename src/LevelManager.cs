@@ -70,9 +70,8 @@ public class LevelManager : MonoBehaviour
         CreatePlayerStatsObject();
         // Very weak downward gravity so pieces drift slowly; this changes Physics.gravity for the
         // whole scene, not only this level.
-        float newGravity = -0.02f;
         Vector3 gravity = Physics.gravity;
-        gravity.y = newGravity;
+        gravity.y = -0.02f;
         Physics.gravity = gravity;
 
         timeRemaining = roundTime;
@@ -190,11 +189,10 @@ public class LevelManager : MonoBehaviour
 
     public virtual void SetupTime()
     {              
-        bool hasHousing = true;
         int timeOffset = 0;
 
         // With housing owned, the first tick is delayed by 3 extra seconds (4 s instead of 1 s).
-        if (CheckForHousing() == hasHousing)
+        if (CheckForHousing())
             timeOffset = 3;
 
         // Resets any time scale left from a previous pause or from LevelComplete.
@@ -206,19 +204,17 @@ public class LevelManager : MonoBehaviour
 
     public virtual bool CheckForHousing()
     {
-        bool hasEquipped = true;
-        
         GameObject playerStats = GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS");
         bool hasHousing = false;
 
         //Check to see if housing is equipped
         for (int hi = 0; hi <= 10; hi++)
         {
-            if (((playerstats)playerStats.GetComponent(typeof(playerstats))).playerInventory[hi].owned == hasEquipped)
+            if (((playerstats)playerStats.GetComponent(typeof(playerstats))).playerInventory[hi].owned)
                 hasHousing = true;
         }
 
-        if (((playerstats)playerStats.GetComponent(typeof(playerstats))).playerInventory[24].owned == hasEquipped)
+        if (((playerstats)playerStats.GetComponent(typeof(playerstats))).playerInventory[24].owned)
             hasHousing = true;
 
         return hasHousing;
@@ -496,9 +492,7 @@ public class LevelManager : MonoBehaviour
 
     public virtual void Effect_Poison()
     {
-        GameObject newPlane = null;
-
-        newPlane = GameObject.CreatePrimitive(PrimitiveType.Plane);
+        GameObject newPlane = GameObject.CreatePrimitive(PrimitiveType.Plane);
         // Subtracting -2 in z places the overlay 2 units further along +z from the camera.
         newPlane.transform.position = (Camera.mainCamera.transform.position - new Vector3(0, 0, -2));
         newPlane.transform.renderer.material = poisonMaterial;
@@ -520,14 +514,11 @@ public class LevelManager : MonoBehaviour
 
     public virtual void Effect_Moonstone()
     {
-        bool isNightStatus = true;
-        GameObject lightGO = null;
-
         // Moonstone only adds the daylight for 10 seconds on night levels; on day levels it does
         // nothing.
-        if (isNightLevel == isNightStatus)
+        if (isNightLevel)
         {
-            lightGO = Instantiate(theLight, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
+            GameObject lightGO = Instantiate(theLight, new Vector3(0, 0, 0), Quaternion.Euler(0, 0, 0)) as GameObject;
             Destroy(lightGO, 10);
         }
     }

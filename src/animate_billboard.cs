@@ -23,13 +23,12 @@ public class animate_billboard : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator Animate()
     {
-        bool temp = true;
         int counter = 0;
-        if (loops == temp)
+        if (loops)
         {
             // Re-checks loops each cycle, so clearing it stops after the current pass; with no
             // frames there is nothing to loop over, and the animation ends.
-            while (loops == temp && animationFrames.Length > 0)
+            while (loops && animationFrames.Length > 0)
             {
                 counter = 0;
                 while (counter < animationFrames.Length)

@@ -34,9 +34,7 @@ public partial class audioButtonType
 
 	public virtual void CreateButton()
 	{
-		bool trueValue = true;
-		float screenWidth;
-		screenWidth = 0f;
+		float screenWidth = 0f;
 		// The music and sound branches build the same cube and differ only in tag, textures and
 		// whether music playback starts.
 		if (buttonType == enum_audioButtonTypes.music)
@@ -66,7 +64,7 @@ public partial class audioButtonType
 			buttonGameObject.tag = "UI_MUSIC";
 			// The icon reflects the flag held by uimanager, not this object's own musicIsEnabled
 			// or soundIsEnabled fields, which nothing here reads.
-			if (((uimanager)theUIManager.GetComponent(typeof(uimanager))).musicIsEnabled == trueValue)
+			if (((uimanager)theUIManager.GetComponent(typeof(uimanager))).musicIsEnabled)
 			{
 				buttonGameObject.renderer.material.SetTexture("_MainTex", buttonMusicTex);
 				// The music source is chosen in a fixed order: level manager first, then land
@@ -120,7 +118,7 @@ public partial class audioButtonType
 			buttonGameObject.renderer.material = buttonMaterial;
 			buttonGameObject.layer = 8;
 			buttonGameObject.tag = "UI_AUDIO";
-			if (((uimanager)theUIManager.GetComponent(typeof(uimanager))).soundIsEnabled == trueValue)
+			if (((uimanager)theUIManager.GetComponent(typeof(uimanager))).soundIsEnabled)
 			{
 				buttonGameObject.renderer.material.SetTexture("_MainTex", buttonSoundTex);
 			}
@@ -137,10 +135,9 @@ public partial class audioButtonType
 	/// </summary>
 	public virtual void ToggleButton()
 	{
-		bool trueValue = true;
 		if (buttonType == enum_audioButtonTypes.music)
 		{
-			if (((uimanager)theUIManager.GetComponent(typeof(uimanager))).musicIsEnabled == trueValue)
+			if (((uimanager)theUIManager.GetComponent(typeof(uimanager))).musicIsEnabled)
 			{
 				((uimanager)theUIManager.GetComponent(typeof(uimanager))).musicIsEnabled = false;
 				// Stopping the source here is the only place music is turned off; CreateButton
@@ -179,7 +176,7 @@ public partial class audioButtonType
 				ClearButton();
 			}
 		}
-		else if (((uimanager)theUIManager.GetComponent(typeof(uimanager))).soundIsEnabled == trueValue)
+		else if (((uimanager)theUIManager.GetComponent(typeof(uimanager))).soundIsEnabled)
 		{
 			((uimanager)theUIManager.GetComponent(typeof(uimanager))).soundIsEnabled = false;
 			// The sound toggle only stores the flag; playing or muting sound effects is left to

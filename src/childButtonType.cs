@@ -28,9 +28,6 @@ public class childButtonType
     /// </summary>
     public virtual void Display()
     {
-        GameObject childButtonBackgroundGameObject = null;
-        GameObject childButtonTextGameObject = null;
-        
         childButtonGameObject = new GameObject();
         childButtonGameObject.tag = "UI_CHILD";
         childButtonGameObject.transform.name = "childbutton_container";
@@ -40,7 +37,7 @@ public class childButtonType
         // kept.
         childButtonGameObject.transform.position = childButtonGameObject.transform.position + new Vector3(0, 0, .2f);
         
-        childButtonBackgroundGameObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
+        GameObject childButtonBackgroundGameObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
         childButtonBackgroundGameObject.transform.position = childButtonLocation;
         childButtonBackgroundGameObject.transform.rotation = Quaternion.Euler(0, 0, 180);
         childButtonBackgroundGameObject.transform.localScale = new Vector3(5, 5, .2f);
@@ -51,7 +48,7 @@ public class childButtonType
         // Layer 8 is shared with the parent buttons.
         childButtonBackgroundGameObject.layer = 8;
         
-        childButtonTextGameObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
+        GameObject childButtonTextGameObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
         childButtonTextGameObject.transform.position = childButtonLocation;
         Vector3 tempPosition = childButtonTextGameObject.transform.position;
         // The text quad sits 0.5 closer to the camera than the background, so it draws in front of
@@ -79,7 +76,6 @@ public class childButtonType
         // button at normal colour.
         if (((LandManager) landManagerGameObject.GetComponent(typeof(LandManager))).theScore - ((LandManager) landManagerGameObject.GetComponent(typeof(LandManager))).allLandItems[landItemArrayID].itemPrice < 0) {
             for (int x = 0; x < childButtonGameObject.transform.childCount; x++) {
-                childButtonGameObject.transform.GetChild(x).renderer.material.SetColor("_Color", new Color(0.4f, 0.4f, 0.4f, 0.9f));
                 childButtonGameObject.transform.GetChild(x).renderer.material.SetColor("_Color", new Color(0.4f, 0.4f, 0.4f, 0.9f));
             }
         }

@@ -27,9 +27,7 @@ public partial class dialogBoxType
 		// Near-zero timeScale freezes gameplay without setting it to exactly zero; Clear restores
 		// it to 1.
 		Time.timeScale = 0.001f;
-		GameObject scrollGameObject;
-		scrollGameObject = null;
-		scrollGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		GameObject scrollGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		// The scroll sits at z -8.8, behind the box at -9, and is parented to it so destroying the
 		// box removes both.
 		scrollGameObject.transform.position = new Vector3(0f, 0f, -8.8f);
@@ -52,7 +50,6 @@ public partial class dialogBoxType
 
 	public virtual void Clear()
 	{
-		bool trueValue = true;
 		enum_dialogBoxEffects effect = specialEffects;
 		// Effects run before the dialog checks whether it was ever shown, so restartLevel and
 		// calibrate fire even when no box exists.
@@ -75,7 +72,7 @@ public partial class dialogBoxType
 		{
 			((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = false;
 			Time.timeScale = 1f;
-			if (GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused == trueValue)
+			if (GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused)
 			{
 				((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused = false;
 			}

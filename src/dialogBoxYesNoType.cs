@@ -25,12 +25,9 @@ public partial class dialogBoxYesNoType
 
 	public override void Display()
 	{
-		bool trueValue = true;
 		((uimanager)GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).uiIsOpen = true;
 		Time.timeScale = 0.001f;
-		GameObject scrollGameObject;
-		scrollGameObject = null;
-		scrollGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
+		GameObject scrollGameObject = GameObject.CreatePrimitive(PrimitiveType.Cube);
 		scrollGameObject.transform.position = new Vector3(0f, 0f, -8.8f);
 		scrollGameObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
 		scrollGameObject.transform.localScale = new Vector3(40f, 40f, 0.2f);
@@ -65,7 +62,7 @@ public partial class dialogBoxYesNoType
 		noGameObject.tag = UITag;
 		// Score display needs a GAMEMANAGER carrying a LevelManager, because the current score is
 		// read from it.
-		if (display_optionalScores == trueValue)
+		if (display_optionalScores)
 		{
 			optional_currentScore = ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).score;
 			// A missing key yields 0, so the first survival run with any positive score becomes
@@ -199,12 +196,11 @@ public partial class dialogBoxYesNoType
 	/// </summary>
 	public override void Clear()
 	{
-		bool trueValue = true;
 		if (dialogBoxGameObject != null)
 		{
 			((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = false;
 			Time.timeScale = 1f;
-			if (GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused == trueValue)
+			if (GameObject.FindGameObjectWithTag("GAMEMANAGER") && ((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused)
 			{
 				((LevelManager)GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager))).isGamePaused = false;
 			}

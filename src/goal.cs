@@ -55,15 +55,13 @@ public class goal_movement : MonoBehaviour {
 		
 		// make sure the goal isnt moved too far, because we have "invisible" walls..  not yet.
 		if (transform.position.x < -20){
-			var temp = -20;
 			var tempPos = transform.position;
-			tempPos.x = temp;
+			tempPos.x = -20;
 			transform.position = tempPos;
 		}
 		else if (transform.position.x > 20){
-			var temp2 = 20;
 			var tempPos2 = transform.position;
-			tempPos2.x = temp2;
+			tempPos2.x = 20;
 			transform.position = tempPos2;
 		}
 	}
@@ -140,8 +138,7 @@ public class goal_movement : MonoBehaviour {
 		transform.position = new Vector3(0,-8.5f,0);
 		
 		
-		var angle = new Quaternion();
-		angle = Quaternion.LookRotation(Vector3.up, Vector3.back);
+		var angle = Quaternion.LookRotation(Vector3.up, Vector3.back);
 		
 		// create an object with the selected pan type to go with the goal.
 		var newgraphicTile = GameObject.Instantiate(availablePans[currentPan].graphicTile, this.transform.position, angle) as Transform;

@@ -28,8 +28,7 @@ public partial class menuButtonType
 	public virtual void Display()
 	{
 		((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = true;
-		GameObject gameObject = null;
-		gameObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
+		GameObject gameObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
 		gameObject.transform.position = menuButtonLocation;
 		gameObject.transform.rotation = Quaternion.Euler(0f, 0f, 180f);
 		gameObject.transform.localScale = new Vector3(10f, 10f, 0.2f);
@@ -42,13 +41,9 @@ public partial class menuButtonType
 		gameObject.renderer.material = buttonMaterial;
 		gameObject.renderer.material.SetTexture("_MainTex", menuButtonBackgroundTexture);
 		// The background quad is made 80% transparent (alpha 0.2) behind the button face.
-		float alpha = 0.2f;
 		Color color = gameObject.renderer.material.color;
-		float num = alpha;
-		Color color2 = color;
-		float num2 = num;
-		color2.a = num2;
-		gameObject.renderer.material.color = color2;
+		color.a = 0.2f;
+		gameObject.renderer.material.color = color;
 		gameObject.layer = 8;
 		menuButtonGameObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
 		// Pulling the face 0.2 toward the camera keeps it in front of its background quad.
@@ -123,7 +118,7 @@ public partial class menuButtonType
 				{
 					// Keys look like "world0_level3"; only a stored 1 marks the level done, and a
 					// level that is not saved keeps its default.
-					if (PlayerPrefs.GetInt(((("world" + j + "_") + "level") + k)) == 1)
+					if (PlayerPrefs.GetInt("world" + j + "_" + "level" + k) == 1)
 					{
 						((playerstats)GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent(typeof(playerstats))).completedLevels.worlds[j].completedLevels[k] = true;
 					}

@@ -21,9 +21,8 @@ public partial class numberDisplayType
 
 	public virtual void Display()
 	{
-		bool flag = true;
 		int num = 0;
-		if (isTimeDisplay == flag)
+		if (isTimeDisplay)
 		{
 			if (GameObject.FindGameObjectWithTag("GAMEMANAGER").GetComponent(typeof(LevelManager)))
 			{
@@ -91,9 +90,8 @@ public partial class numberDisplayType
 
 	public virtual void Clear()
 	{
-		bool flag = true;
 		int num = 0;
-		if (isTimeDisplay == flag)
+		if (isTimeDisplay)
 		{
 			if (GameObject.FindGameObjectsWithTag("UI_TIME") != null)
 			{

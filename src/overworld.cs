@@ -75,7 +75,6 @@ public class overworld : MonoBehaviour
     /// </summary>
     public virtual void LoadPlayerStats()
     {
-        bool handle = true;
         var thePlayerStats = GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS");
 
         // Throws if no object carries the OBJ_PLAYERSTATS tag or it lacks a playerstats component.
@@ -84,7 +83,7 @@ public class overworld : MonoBehaviour
         // The saved completedLevels array for this world must be at least as long as
         // theLevelArray, or indexing by x goes out of range.
         for (int x = 0; x < worldMap[theCurrentWorld].theLevelArray.Length; x++)
-            if (((playerstats) thePlayerStats.GetComponent(typeof(playerstats))).completedLevels.worlds[theCurrentWorld].completedLevels[x] == handle)
+            if (((playerstats) thePlayerStats.GetComponent(typeof(playerstats))).completedLevels.worlds[theCurrentWorld].completedLevels[x])
                 worldMap[theCurrentWorld].theLevelArray[x].levelComplete = true;
     }
     
@@ -94,9 +93,7 @@ public class overworld : MonoBehaviour
     /// </summary>
     public virtual void CreateBackgroundImage() 
     {
-        GameObject theLevelGraphic = null;
-        
-        theLevelGraphic = worldMap[theCurrentWorld].theLevelGraphic;
+        GameObject theLevelGraphic = worldMap[theCurrentWorld].theLevelGraphic;
         var tempObject = (GameObject) UnityEngine.Object.Instantiate(theLevelGraphic, Vector3.zero, Quaternion.Euler(0, 0, 0));
         tempObject.transform.localScale = new Vector3(45, 45, 0.20f);
         
@@ -120,7 +117,6 @@ public class overworld : MonoBehaviour
     /// </summary>
     public virtual void CreateLevelIcons() 
     {
-        bool tempBool = true;
         var tempCounter1 = 0;
 
         for (tempCounter1 = 0; tempCounter1 < worldMap[theCurrentWorld].theLevelArray.Length; tempCounter1++)
@@ -143,7 +139,7 @@ public class overworld : MonoBehaviour
             allCreatedIcons[tempCounter1].icon_theObject.renderer.material = overworldIcon_Material;
         
             // iconNumber must be a valid index into overworldIcon_Done.
-            if (worldMap[theCurrentWorld].theLevelArray[tempCounter1].levelComplete == tempBool) allCreatedIcons[tempCounter1].icon_theObject.renderer.material.SetTexture("_MainTex", overworldIcon_Done[worldMap[theCurrentWorld].theLevelArray[tempCounter1].iconNumber]);
+            if (worldMap[theCurrentWorld].theLevelArray[tempCounter1].levelComplete) allCreatedIcons[tempCounter1].icon_theObject.renderer.material.SetTexture("_MainTex", overworldIcon_Done[worldMap[theCurrentWorld].theLevelArray[tempCounter1].iconNumber]);
             else allCreatedIcons[tempCounter1].icon_theObject.renderer.material.SetTexture("_MainTex", overworldIcon_NotDone);
             
             allCreatedIcons[tempCounter1].icon_levelName = worldMap[theCurrentWorld].theLevelArray[tempCounter1].level2_levelName;

@@ -109,13 +109,12 @@ public partial class parentButtonType
     /// </summary>
     public virtual void Toggle()
     {
-        bool tempBool = true;
         var tempCounter1 = 0;
 
         // Looks up the uimanager by tag on each access. It throws if no object carries the
         // UIMANAGER tag.
         for (tempCounter1 = 0; tempCounter1 < ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons.Length; tempCounter1++)
-            if (((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1].isCurrentlyOpen == tempBool && ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1] != this)
+            if (((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1].isCurrentlyOpen && ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1] != this)
             {
                 ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1].ClearChildren();
                 ((uimanager) GameObject.FindGameObjectWithTag("UIMANAGER").GetComponent(typeof(uimanager))).allParentButtons[tempCounter1].indicateNotSelected();
@@ -292,7 +291,7 @@ public partial class parentButtonType
             PlayerPrefs.SetInt("player_currentWorld",((LandManager) GameObject.FindGameObjectWithTag("LANDMANAGER").GetComponent(typeof(LandManager))).theCurrentWorld);
 
             for (int x = 0; x < ((playerstats) GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent(typeof(playerstats))).playerInventory.Length; x++)
-                if (((playerstats) GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent(typeof(playerstats))).playerInventory[x].owned == tempBool)
+                if (((playerstats) GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent(typeof(playerstats))).playerInventory[x].owned)
                 PlayerPrefs.SetInt("player_inv_" + x, 1);
                 else PlayerPrefs.SetInt("player_inv_" + x, 0);
 

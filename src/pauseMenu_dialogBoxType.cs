@@ -32,13 +32,11 @@ public partial class pauseMenu_dialogBoxType
 		// Time is slowed to near zero, not zero, so anything scaled by delta time keeps moving
 		// very slowly while the dialog is open.
 		Time.timeScale = 0.001f;
-		((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = true;
 		dialogBoxGameObject = new GameObject();
 		dialogBoxGameObject.transform.name = "PauseMenu";
-		GameObject gameObject = null;
 		// Background quad sits at z -7, the title at -7.5 and buttons at -8, so the buttons are
 		// nearest the camera and drawn over the title and background.
-		gameObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
+		GameObject gameObject = GameObject.CreatePrimitive(PrimitiveType.Quad);
 		gameObject.transform.position = new Vector3(0f, 0f, -7f);
 		gameObject.transform.rotation = Quaternion.Euler(0f, 0f, 0f);
 		gameObject.transform.localScale = new Vector3(40f, 40f, 0.2f);

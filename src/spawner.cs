@@ -50,13 +50,12 @@ public class spawner : MonoBehaviour {
 	
 	
 	public virtual void  CheckForWaterBuildings (){
-		var isOwned = true;
 		var player = GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS");
         
         
         // check all the water buildings
 		for (var i = 32; i <= 36 ; i++){
-			if (player.GetComponent<playerstats>().playerInventory[i].owned == isOwned){
+			if (player.GetComponent<playerstats>().playerInventory[i].owned){
 				// Each owned building applies the multiplier again, so the effects compound
 				// instead of being applied once.
 				AlterAllSpawns_Water(.5f);
@@ -67,11 +66,10 @@ public class spawner : MonoBehaviour {
 	
 	public virtual void  AlterAllSpawns_Water ( float multiplier  ){
 		// tells what to do with gamepieces that must be altered from water
-		var isTrue = true;
 		
 		// check each & alter those items which are indicated to be altered.
 		for (var i = 0 ; i < allSpawnItems.Length; i++){
-			if (allSpawnItems[i].isDecreasedByWater == isTrue){
+			if (allSpawnItems[i].isDecreasedByWater){
 				allSpawnItems[i].likelihood = allSpawnItems[i].likelihood * multiplier;
 			}
 		}
@@ -82,14 +80,13 @@ public class spawner : MonoBehaviour {
 	
 	
 	public virtual void  CheckForFireBuildings (){
-		var isOwned = true;
 		var player = GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS");
         
         
         // check all the fire buildings like pyre, volcano, fire crystals
         for (var i2 = 43;i2 < 48; i2++) 
         {
-            if (player.GetComponent<playerstats>().playerInventory[i2].owned == isOwned)
+            if (player.GetComponent<playerstats>().playerInventory[i2].owned)
             {
             AlterAllSpawns_Fire(1.5f, .5f);
             }
@@ -99,15 +96,14 @@ public class spawner : MonoBehaviour {
 	
 	public virtual void  AlterAllSpawns_Fire ( float multiplier , float decreaseMultiplier  ){
 		// tells what to do with gamepieces that must be altered from fire
-		var isTrue = true;
 		
 		// check each & alter those items which are indicated to be altered.
 		for (var i = 0 ; i < allSpawnItems.Length; i++){
 			// An item flagged both ways is only increased, because of the else.
-			if (allSpawnItems[i].isIncreasedByFire == isTrue){
+			if (allSpawnItems[i].isIncreasedByFire){
 				allSpawnItems[i].likelihood = allSpawnItems[i].likelihood * multiplier;
 			}
-			else if (allSpawnItems[i].isDecreasedByFire == isTrue){
+			else if (allSpawnItems[i].isDecreasedByFire){
 				allSpawnItems[i].likelihood = allSpawnItems[i].likelihood * decreaseMultiplier;
 			}
 		}
@@ -122,14 +118,13 @@ public class spawner : MonoBehaviour {
 		// POINTS BUILDINGS
 		// reveal the new objects
 		
-		var isOwned = true;
 		var player = GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS");
         
         
         // unlock all the mining building required items
         for (var i2 = 37;i2 < 43; i2++) 
         {
-            if (player.GetComponent<playerstats>().playerInventory[i2].owned == isOwned)
+            if (player.GetComponent<playerstats>().playerInventory[i2].owned)
                 {
                 AlterAllSpawns_Mining();
                 }
@@ -180,13 +175,12 @@ public class spawner : MonoBehaviour {
 	
 	public virtual int ChooseGamepieceToSpawn (){
 		// tells what Spawn Item index to spawn.
-		var worthySpawn = true;
 		var returnPiece = 0;
 		
 		// find total weight of the unlocked items first
 		float totalChance = 0;
 		for (var i = 0;i < allSpawnItems.Length;i++) {
-			if (allSpawnItems[i].isUnlocked == worthySpawn) totalChance = totalChance + allSpawnItems[i].likelihood;
+			if (allSpawnItems[i].isUnlocked) totalChance = totalChance + allSpawnItems[i].likelihood;
 		}
 		
 		// one roll, laid over the unlocked items' chances in turn
@@ -197,10 +191,10 @@ public class spawner : MonoBehaviour {
 		for (var i2 = 0;i2 < allSpawnItems.Length;i2++) {
 			
 			var thisPercentageChance = (allSpawnItems[i2].likelihood/totalChance*100);
-			if (allSpawnItems[i2].isUnlocked == worthySpawn) passedChance = passedChance + thisPercentageChance;
+			if (allSpawnItems[i2].isUnlocked) passedChance = passedChance + thisPercentageChance;
 			
 			// When no unlocked item has a chance, index 0 is returned.
-			if (randomNumber <= passedChance && allSpawnItems[i2].isUnlocked == worthySpawn){
+			if (randomNumber <= passedChance && allSpawnItems[i2].isUnlocked){
 				// spawn required object normally
 				
 				returnPiece = i2;

@@ -49,9 +49,6 @@ public class script_survivalSpawner : MonoBehaviour {
 	
 	
 	public virtual void  Spawn (){
-		// for things that each spawn have to have their likeliehood adjusted
-		var trueValue = true;
-		
 		// if 10 seconds has passed, change the spawn rate, depending on the elapsed time
 		if (Time.time - startTime >= 10){
 			// Spawn is rescheduled with the new rate, because InvokeRepeating locks its interval
@@ -80,7 +77,7 @@ public class script_survivalSpawner : MonoBehaviour {
 		
 		// increase likelihood of certain random pieces falling (money)
 		for (var i = 0;i < allSpawnItems.Length; i++){
-			if (allSpawnItems[i].increasesOverTime == trueValue){
+			if (allSpawnItems[i].increasesOverTime){
 				allSpawnItems[i].likelihood = allSpawnItems[i].likelihood + increaseIncrement;
 			}
 		}

@@ -186,8 +186,6 @@ public class uimanager : MonoBehaviour
     public virtual void GetObjectUnderClick(Vector3 clickLocation)
     {
 
-        // Compared against isCurrentlyOpen, so child taps only reach parent buttons that are open.
-        Boolean invert = true;
         int counter = 0;
         int counter2 = 0;
         int foundInChild = -1;
@@ -251,7 +249,8 @@ public class uimanager : MonoBehaviour
                     counter = 0;
                     while (counter < allParentButtons.Length)
                     {
-                        if (allParentButtons[counter].isCurrentlyOpen == invert)
+                        // Child taps only reach parent buttons that are open.
+                        if (allParentButtons[counter].isCurrentlyOpen)
                         {
                             // Returns -1 when the tapped object is not one of this parent's
                             // children.
@@ -470,8 +469,7 @@ public class uimanager : MonoBehaviour
     {
         // Three sources give up to three overlapping sounds; each coroutine waits the clip length
         // plus 0.01 s, then stops and clears its source.
-        bool temp = true;
-        if (soundIsEnabled == temp)
+        if (soundIsEnabled)
         {
             if (!theSoundSource[0].isPlaying)
             {
@@ -495,7 +493,7 @@ public class uimanager : MonoBehaviour
                 {
                     // When all three are busy, source 2 is taken over only if the new clip is at
                     // least as long as the one playing; otherwise the sound is dropped.
-                    if (theSoundSource[2].isPlaying == temp && collectedSound.length >= theSoundSource[2].clip.length || !theSoundSource[2].isPlaying)
+                    if (theSoundSource[2].isPlaying && collectedSound.length >= theSoundSource[2].clip.length || !theSoundSource[2].isPlaying)
                     {
                         theSoundSource[2].clip = collectedSound;
                         theSoundSource[2].Play();
