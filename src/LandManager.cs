@@ -241,7 +241,6 @@ public class LandManager : MonoBehaviour {
 		
 		//Remove all CLONES of this item, as well as give points back for the ones the player already has
 		typesOfItems theMenuToInvoke = theItem.itemType;
-		GameObject itemToDestroy = null;
 		
 		switch(theMenuToInvoke){
 			//All of these are based on custom Tags that will be placed on all premade objects inside SCN_LAND scenes - so be sure to add those when making levels.
@@ -335,10 +334,10 @@ public class LandManager : MonoBehaviour {
 		GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").GetComponent<playerstats>().playerInventory[itemID].owned = true;
 			
 		//Display the Item
-		itemToDestroy = (GameObject)Instantiate(theItem.itemWorldGraphic, theItem.itemGraphicLocation[theCurrentWorld], Quaternion.Euler(90, 0, 180));
+		GameObject theNewItem = (GameObject)Instantiate(theItem.itemWorldGraphic, theItem.itemGraphicLocation[theCurrentWorld], Quaternion.Euler(90, 0, 180));
 		// Only purchased items get itemGraphicScale; items placed at load use resizeMultiplier
 		// instead.
-		itemToDestroy.transform.localScale = itemToDestroy.transform.localScale * theItem.itemGraphicScale[theCurrentWorld];
+		theNewItem.transform.localScale = theNewItem.transform.localScale * theItem.itemGraphicScale[theCurrentWorld];
 			
 		//Update Score for Display
 		DisplayScore();

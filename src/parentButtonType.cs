@@ -122,9 +122,7 @@ public partial class parentButtonType
 
         // Each category below runs the same open path: it creates missing children with the shared
         // managers, or shows the ones already built.
-        var switchTemp = this.typeOfParentButton;
-        
-        if (switchTemp == enum_typesOfParentButtons.houses) 
+        if (typeOfParentButton == enum_typesOfParentButtons.houses) 
         {
             if (!isCurrentlyOpen)
             {
@@ -146,7 +144,7 @@ public partial class parentButtonType
             }
         }
     
-        else if (switchTemp == enum_typesOfParentButtons.pets) 
+        else if (typeOfParentButton == enum_typesOfParentButtons.pets) 
         {
             if (!isCurrentlyOpen)
             {
@@ -168,7 +166,7 @@ public partial class parentButtonType
             }
         }
 
-        else if (switchTemp == enum_typesOfParentButtons.mining) 
+        else if (typeOfParentButton == enum_typesOfParentButtons.mining) 
         {
             if (!isCurrentlyOpen)
             {
@@ -190,7 +188,7 @@ public partial class parentButtonType
             }
         }
 
-        else if (switchTemp == enum_typesOfParentButtons.trade)
+        else if (typeOfParentButton == enum_typesOfParentButtons.trade)
         {
             if (!isCurrentlyOpen)
             {
@@ -212,7 +210,7 @@ public partial class parentButtonType
             }
         }
 
-        else if (switchTemp == enum_typesOfParentButtons.fire) 
+        else if (typeOfParentButton == enum_typesOfParentButtons.fire) 
         {
             if (!isCurrentlyOpen)
             {
@@ -234,7 +232,7 @@ public partial class parentButtonType
             }
         }
 
-        else if (switchTemp == enum_typesOfParentButtons.water) 
+        else if (typeOfParentButton == enum_typesOfParentButtons.water) 
         {
             if (!isCurrentlyOpen)
             {
@@ -256,7 +254,7 @@ public partial class parentButtonType
             }
         }
 
-        else if (switchTemp == enum_typesOfParentButtons.misc) 
+        else if (typeOfParentButton == enum_typesOfParentButtons.misc) 
         {
             if (!isCurrentlyOpen)
             {
@@ -278,7 +276,7 @@ public partial class parentButtonType
             }
         }
 
-        else if (switchTemp == enum_typesOfParentButtons.nextLevel)
+        else if (typeOfParentButton == enum_typesOfParentButtons.nextLevel)
         {
             // The selection tint is set but lost when the scene changes below.
             if (!isCurrentlyOpen) indicateSelected();
