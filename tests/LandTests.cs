@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs J25-J31: the land (the shop) and the overworld (the map), and the whole round.
+    // The land (the shop) and the overworld (the map), and the whole round.
     public class LandTests : Harness
     {
         static LandManager TheLandManager => Manager<LandManager>("LANDMANAGER");

@@ -8,7 +8,7 @@ using Object = UnityEngine.Object;
 
 namespace Tests
 {
-    // Jobs J9-J22: a level, started from the start menu's Start button.
+    // A level, started from the start menu's Start button.
     public class LevelTests : Harness
     {
         static LevelManager TheLevelManager => Manager<LevelManager>("GAMEMANAGER");

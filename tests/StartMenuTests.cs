@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs J1-J8: the title card and the start menu.
+    // The title card and the start menu.
     public class StartMenuTests : Harness
     {
         void StartMenu() => Load("startMenu");

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Jobs J23-J24: survival, started from the start menu's Survival button.
+    // Survival, started from the start menu's Survival button.
     public class SurvivalTests : Harness
     {
         static LevelManager TheLevelManager => Manager<LevelManager>("GAMEMANAGER");
