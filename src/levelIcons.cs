@@ -9,8 +9,4 @@ public class levelIcons
     /// </summary>
     public string icon_levelName;
     public GameObject icon_theObject;
-
-    public levelIcons()
-    {
-    }
 }

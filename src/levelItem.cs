@@ -10,7 +10,4 @@ public class levelItem
     public bool levelComplete;
     public Vector3 iconLocation;
     public int iconNumber;
-	public levelItem()
-	{
-	}
 }

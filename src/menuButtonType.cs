@@ -21,10 +21,6 @@ public partial class menuButtonType
 
 	public GameObject theUIManager;
 
-	public menuButtonType()
-	{
-	}
-
 	public virtual void Display()
 	{
 		((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = true;

@@ -15,10 +15,6 @@ public partial class numberDisplayType
 
 	public int tempNumber;
 
-	public numberDisplayType()
-	{
-	}
-
 	public virtual void Display()
 	{
 		int counter = 0;

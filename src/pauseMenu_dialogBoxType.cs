@@ -22,10 +22,6 @@ public partial class pauseMenu_dialogBoxType
 
 	public Texture2D text_quit;
 
-	public pauseMenu_dialogBoxType()
-	{
-	}
-
 	public override void Display()
 	{
 		((uimanager)theUIManager.GetComponent(typeof(uimanager))).uiIsOpen = true;
