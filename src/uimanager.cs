@@ -176,6 +176,8 @@ public class uimanager : MonoBehaviour
             {
                 // Player stats are destroyed before returning to the start menu so the next run
                 // begins with a fresh stats object.
+                // Time resumes, as an open box leaves it at 0.001.
+                Time.timeScale = 1;
                 UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").gameObject, 0.01f);
                 Application.LoadLevel("startMenu");
             }
@@ -343,6 +345,8 @@ public class uimanager : MonoBehaviour
                     }
                     else if (theHit.transform.gameObject.tag == "UI_PAUSE_QUIT")
                     {
+                        Time.timeScale = 1;
+                        UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").gameObject, 0.01f);
                         Application.LoadLevel("startMenu");
                     }
                     else if (theHit.transform.gameObject == infoBox.dialogBoxGameObject)
@@ -395,6 +399,7 @@ public class uimanager : MonoBehaviour
                         else if (theHit.transform.gameObject == survivalGameOver.noGameObject)
                         {
                             survivalGameOver.Clear();
+                            UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").gameObject, 0.01f);
                             Application.LoadLevel("startMenu");
                         }
                         else if (theHit.transform.gameObject == survivalGameOver.yesGameObject)
@@ -419,6 +424,8 @@ public class uimanager : MonoBehaviour
                     }
                     else if (theHit.transform.gameObject.tag == "UI_PAUSE_QUIT")
                     {
+                        Time.timeScale = 1;
+                        UnityEngine.Object.Destroy(GameObject.FindGameObjectWithTag("OBJ_PLAYERSTATS").gameObject, 0.01f);
                         Application.LoadLevel("startMenu");
                     }
                     else if (theHit.transform.gameObject == infoBox.dialogBoxGameObject)

@@ -363,6 +363,9 @@ namespace Tests
             game.Tap(0, 5);
             game.Tap(12, -2);
             Assert.Equal("startMenu", Application.loadedLevelName);
+            game.Wait(0.1f);
+            Assert.Equal(1, Time.timeScale);
+            Assert.Empty(Tagged("OBJ_PLAYERSTATS"));
         }
 
         [Fact]
@@ -430,11 +433,19 @@ namespace Tests
             game.Key("1");
             Assert.Equal((1, 0, 0), (TheLevelManager.timeRemaining, Stats.currentWorld, TheLevelManager.score));
 
+            // Escape with the pause menu open; the next game's level still ends into the land.
+            game.Tap(0, 5);
             game.Key("escape");
             game.Wait(0.1f);
             Assert.Equal("startMenu", Application.loadedLevelName);
             Assert.False(Host.HasQuit);
             Assert.Empty(Tagged("OBJ_PLAYERSTATS"));
+            game.Tap(-13, 4);
+            game.Wait(0.06f);
+            CloseMessages();
+            TheLevelManager.timeRemaining = 1;
+            game.Wait(3.6f);
+            Assert.Equal("land", Application.loadedLevelName);
         }
 
         [Fact]

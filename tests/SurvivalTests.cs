@@ -104,6 +104,11 @@ namespace Tests
 
             game.Tap(-11.5f, -5);
             Assert.Equal("startMenu", Application.loadedLevelName);
+            // A new game after it is a normal one.
+            game.Wait(0.1f);
+            game.Tap(-13, 4);
+            game.Wait(0.06f);
+            Assert.Equal(gameModes.normal, TheLevelManager.thePlayerStatsObject.GetComponent<playerstats>().gameMode);
         }
     }
 }
